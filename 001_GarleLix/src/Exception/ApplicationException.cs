@@ -38,6 +38,16 @@ namespace GarleLix.Exception
         }
 
         /// <summary>
+        /// コンストラクタ（OKボタン、エラーアイコン、第1ボタン）
+        /// </summary>
+        /// <param name="message">エラーメッセージ</param>
+        /// <param name="caption">ダイアログに表示するキャプション</param>
+        public ApplicationException(string message, string caption)
+            : this(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1)
+        {
+        }
+
+        /// <summary>
         /// ダイアログに表示するキャプションを取得
         /// </summary>
         public string Caption

@@ -7,13 +7,6 @@ using System.Drawing;
 using Ladybird.Properties;
 using GarleLix;
 using GarleLix.Exception;
-using CrystalDecisions.Shared;
-using GarleLix.Config;
-using Ladybird.Reports;
-using Ladybird.Forms.TarBillMenu.Export;
-using Ladybird.Forms.TarBillMenu.Import;
-using Ladybird.Logic.Export;
-using Ladybird.Logic.Import;
 
 
 namespace Ladybird.Config

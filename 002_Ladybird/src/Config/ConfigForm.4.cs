@@ -32,7 +32,7 @@ namespace Ladybird.Config
                     // block.
                     if (w_ConfigData.ENV_LIST.Count != this.nextEnvList_.Count)
                     {
-                        throw new ApplicationException();
+                        throw new System.ApplicationException();
                     }
 
                     bool w_isExist = false;
@@ -50,7 +50,7 @@ namespace Ladybird.Config
                         }
                         if (!w_isExist)
                         {
-                            throw new ApplicationException();
+                            throw new System.ApplicationException();
                         }
                     }
 
@@ -147,7 +147,7 @@ namespace Ladybird.Config
                 {
                     if (w_ConfigData.ENV_LIST.Count != this.nextEnvList_.Count)
                     {
-                        throw new ApplicationException();
+                        throw new System.ApplicationException();
                     }
 
                     bool w_isExist = false;
@@ -165,7 +165,7 @@ namespace Ladybird.Config
                         }
                         if (!w_isExist)
                         {
-                            throw new ApplicationException();
+                            throw new System.ApplicationException();
                         }
                     }
 

@@ -5,9 +5,6 @@ namespace Ladybird.Config
 	using System.ComponentModel;
 	using System.Drawing;
 	using System.Windows.Forms;
-	using CrystalDecisions.CrystalReports.Engine;
-	using Ladybird.Utility;
-	using CrystalDecisions.Shared;
 	
 	/// <summary>
 	/// 設定画面クラス

@@ -7,7 +7,6 @@ using Ladybird.Properties;
 
 using System.Data.SQLite;
 using GarleLix;
-using GarleLix.Extensions;
 using GarleLix.Exception;
 
 namespace Ladybird.Config

@@ -6,12 +6,8 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Data;
 using System.Data.Common;
-using System.Data.SQLite;
 
 using GarleLix;
-using CrystalDecisions.Shared;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Windows.Forms;
 
 using Pao.Reports;
 

@@ -1,12 +1,9 @@
 using System;
-using System.Data.SQLite;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using GarleLix;
 using Ladybird.Config;
-using Pao;
-using Pao.Reports;
 
 namespace Ladybird.Main
 {

@@ -1,17 +1,9 @@
 using System;
 using GarleLix.Exception;
 using GarleLix.Forms;
-using Ladybird.ParameterSeikyu;
-using Ladybird.Parameter;
 using System.Drawing;
-using Ladybird.ParameterSeikyu.Data;
 using System.Windows.Forms;
-using GarleLix.SearchMatrix;
-using GarleLix.Logic;
-using GarleLix.Records;
-using Reports.Report;
 using Ladybird.Print;
-using Ladybird.Parameter.Data;
 
 namespace Ladybird.Main
 {

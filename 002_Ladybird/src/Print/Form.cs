@@ -7,7 +7,6 @@ using System.Drawing.Printing;
 using Ladybird.Main;
 using Ladybird.Config;
 using GarleLix;
-using GarleLix.DB;
 
 namespace Ladybird.Print
 {
