@@ -353,6 +353,19 @@ namespace Ladybird.Config
 			// 空の状態を作る
 			kinyu_yokin_Syumoku.Value = "";
 
+			// 処理月度（検索年月から何か月後に引き落とすか）
+			string[] hikiotoshiMonthName = new string[] { "当月", "翌月", "翌々月", "３ヶ月後" };
+			CustomComboBox.MyComboBoxItem[] hikiotoshiMonth = new CustomComboBox.MyComboBoxItem[4];
+			for (Int32 no = 0; no < 4; no++)
+			{
+				hikiotoshiMonth[no] = new CustomComboBox.MyComboBoxItem();
+				hikiotoshiMonth[no].ID = no.ToString();
+				hikiotoshiMonth[no].NAME = hikiotoshiMonthName[no];
+			}
+			hikiotoshi_month.ComboDisplayName = "NAME";
+			hikiotoshi_month.ComboValueName = "ID";
+			hikiotoshi_month.ComboDataSource = hikiotoshiMonth;
+
 			// 引落日
 			CustomComboBox.MyComboBoxItem[] hikiAkeDayWork = new CustomComboBox.MyComboBoxItem[32];
 			// Items 0 to 30 hold days 1 to 31 with matching ID and display text. Item 31 gets ID

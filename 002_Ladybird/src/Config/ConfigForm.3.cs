@@ -179,6 +179,29 @@ namespace Ladybird.Config
             }
         }
 
+        private void serviceNameDataGridView_SelectionChanged(object sender, System.EventArgs e)
+        {
+            // 選択されたサービスの内容を入力欄に表示する
+            if (this.serviceNameDataGridView.SelectedRows.Count == 1)
+            {
+                System.Windows.Forms.DataGridViewRow row = this.serviceNameDataGridView.SelectedRows[0];
+                this.System_Name.Value = System.Convert.ToString(row.Cells["system_name"].Value);
+                this.Service_Name.Value = System.Convert.ToString(row.Cells["service_name"].Value);
+                this.Service_Title.Value = System.Convert.ToString(row.Cells["service_title"].Value);
+
+                string kikan_print = "0";
+                switch (System.Convert.ToString(row.Cells["kikan_print"].Value))
+                {
+                    case "利用期間": kikan_print = "1"; break;
+                    case "請求期間": kikan_print = "2"; break;
+                    case "利用日": kikan_print = "3"; break;
+                    default: break;
+                }
+                this.Kikan_Print.Value = kikan_print;
+                this.Tanitanka_Print.Value = (System.Convert.ToString(row.Cells["tanitanka_print"].Value) == "する" ? "1" : "0");
+            }
+        }
+
         private void onSeikyuuAddrValueChenged(object sender, System.EventArgs e)
         {
             // The postmark option only has meaning when the address is printed. When it is not
@@ -214,6 +237,14 @@ namespace Ladybird.Config
             ctrl.AssistMsg = assistMsg;
             ctrl.AssistMsgCtrl = this.labelAssistMsg;
             ctrl.AssistPosition = assistPosition;
+        }
+
+        /// <summary>
+        /// 位置アシストの無いコントロールのアシスタンスヘルプを登録
+        /// </summary>
+        private void initAssistableControl(IInput ctrl, string assistMsg)
+        {
+            this.initAssistableControl(ctrl, assistMsg, null);
         }
 
         /// <summary>
@@ -340,6 +371,11 @@ namespace Ladybird.Config
             // 選択リストのフォーカスセット
             this.buttonCreate.Focus();
         }
+
+        /// <summary>
+        /// 編集する設定データを作成するデリゲート
+        /// </summary>
+        private delegate ConfigData dCreateWorkingData();
 
         /// <summary>
         /// Enters edit mode. The list panel is disabled so the selection cannot change mid-edit,

@@ -202,6 +202,52 @@ namespace Ladybird.Config
         {
         }
 
+        private void buttonUp_Click(object sender, EventArgs e)
+        {
+            this.MoveEnvRow(-1);
+        }
+
+        private void buttonDown_Click(object sender, EventArgs e)
+        {
+            this.MoveEnvRow(1);
+        }
+
+        /// <summary>
+        /// 選択中の環境を上下の行と入れ替える。表示順(hyojijun)は行の位置に残す。
+        /// </summary>
+        private void MoveEnvRow(int step)
+        {
+            DataGridView dgv = this.dataGridViewEnvList;
+            if (dgv.SelectedRows.Count == 0)
+            {
+                return;
+            }
+
+            int index = dgv.SelectedRows[0].Index;
+            int next = index + step;
+            if (next < 0 || next >= dgv.RowCount)
+            {
+                return;
+            }
+
+            dgv.EndEdit();
+            foreach (DataGridViewColumn col in dgv.Columns)
+            {
+                if (col.Name == "hyojijun")
+                {
+                    continue;
+                }
+                object value = dgv.Rows[index].Cells[col.Index].Value;
+                dgv.Rows[index].Cells[col.Index].Value = dgv.Rows[next].Cells[col.Index].Value;
+                dgv.Rows[next].Cells[col.Index].Value = value;
+            }
+
+            // 移動先の行を選択
+            dgv.CurrentCell = dgv.Rows[next].Cells["system_name"];
+            dgv.ClearSelection();
+            dgv.Rows[next].Selected = true;
+        }
+
         /// <summary>
         /// Builds a fresh ConfigData from every control on the screen. Values not shown on the
         /// screen are not carried over from the loaded setup.
@@ -397,6 +443,22 @@ namespace Ladybird.Config
         private void buttonSave_Click(object sender, EventArgs e)
         {
             this.SaveData();
+        }
+
+        private void buttonBack_Click(object sender, EventArgs e)
+        {
+            // 入力中の内容は破棄して、一覧で選択中の設定に戻る
+            string w_Key = "";
+            if (this.dataGridViewConfigList.SelectedRows.Count > 0)
+            {
+                w_Key = this.dataGridViewConfigList.SelectedRows[0].Cells["key"].Value.ToString();
+            }
+            this.MoveSelectWorkMode(w_Key);
+        }
+
+        private void buttonClose_Click(object sender, EventArgs e)
+        {
+            this.Close();
         }
 
         /// <summary>
