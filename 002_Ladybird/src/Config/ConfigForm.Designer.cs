@@ -464,7 +464,7 @@ namespace Ladybird.Config
             this.groupBoxSeikyuusaki.Controls.Add(this.SeikyuusakiLocale);
             this.groupBoxSeikyuusaki.Location = new System.Drawing.Point(424, 236);
             this.groupBoxSeikyuusaki.Name = "groupBoxSeikyuusaki";
-            this.groupBoxSeikyuusaki.Size = new System.Drawing.Size(420, 100);
+            this.groupBoxSeikyuusaki.Size = new System.Drawing.Size(420, 120);
             this.groupBoxSeikyuusaki.TabIndex = 3;
             this.groupBoxSeikyuusaki.Text = "請求先";
             // 
@@ -478,43 +478,43 @@ namespace Ladybird.Config
             // label1
             // 
             this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(262, 22);
+            this.label1.Location = new System.Drawing.Point(8, 90);
             this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(96, 15);
+            this.label1.Size = new System.Drawing.Size(64, 15);
             this.label1.TabIndex = 1;
-            this.label1.Text = "印字位置(mm)";
+            this.label1.Text = "印字位置";
             // 
             // SeikyuusakiLocale
             // 
-            this.SeikyuusakiLocale.Location = new System.Drawing.Point(262, 40);
+            this.SeikyuusakiLocale.Location = new System.Drawing.Point(80, 86);
             this.SeikyuusakiLocale.Name = "SeikyuusakiLocale";
-            this.SeikyuusakiLocale.Size = new System.Drawing.Size(150, 54);
+            this.SeikyuusakiLocale.Size = new System.Drawing.Size(232, 23);
             this.SeikyuusakiLocale.TabIndex = 2;
             // 
             // SeikyuNengetu
             // 
             this.SeikyuNengetu.Controls.Add(this.label2);
             this.SeikyuNengetu.Controls.Add(this.SeikyuuNengetuLocale);
-            this.SeikyuNengetu.Location = new System.Drawing.Point(6, 340);
+            this.SeikyuNengetu.Location = new System.Drawing.Point(424, 360);
             this.SeikyuNengetu.Name = "SeikyuNengetu";
-            this.SeikyuNengetu.Size = new System.Drawing.Size(410, 80);
+            this.SeikyuNengetu.Size = new System.Drawing.Size(420, 56);
             this.SeikyuNengetu.TabIndex = 4;
             this.SeikyuNengetu.Text = "請求年月・案内文";
             // 
             // label2
             // 
             this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(8, 24);
+            this.label2.Location = new System.Drawing.Point(8, 26);
             this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(96, 15);
+            this.label2.Size = new System.Drawing.Size(64, 15);
             this.label2.TabIndex = 0;
-            this.label2.Text = "印字位置(mm)";
+            this.label2.Text = "印字位置";
             // 
             // SeikyuuNengetuLocale
             // 
-            this.SeikyuuNengetuLocale.Location = new System.Drawing.Point(120, 20);
+            this.SeikyuuNengetuLocale.Location = new System.Drawing.Point(80, 22);
             this.SeikyuuNengetuLocale.Name = "SeikyuuNengetuLocale";
-            this.SeikyuuNengetuLocale.Size = new System.Drawing.Size(150, 54);
+            this.SeikyuuNengetuLocale.Size = new System.Drawing.Size(232, 23);
             this.SeikyuuNengetuLocale.TabIndex = 1;
             // 
             // tabPageSeikyuu
@@ -754,7 +754,7 @@ namespace Ladybird.Config
             // 
             // Seikyuu_PrintDebitDate
             // 
-            this.Seikyuu_PrintDebitDate.Caption = "引落し年月日記入欄";
+            this.Seikyuu_PrintDebitDate.Caption = "引落年月日欄";
             this.Seikyuu_PrintDebitDate.Code1 = "1";
             this.Seikyuu_PrintDebitDate.Code2 = "0";
             this.Seikyuu_PrintDebitDate.Location = new System.Drawing.Point(342, 314);
@@ -1148,7 +1148,7 @@ namespace Ladybird.Config
             // 
             // Ryousyuu_PrintPaidDate
             // 
-            this.Ryousyuu_PrintPaidDate.Caption = "領収年月日記入欄";
+            this.Ryousyuu_PrintPaidDate.Caption = "領収年月日欄";
             this.Ryousyuu_PrintPaidDate.Code1 = "1";
             this.Ryousyuu_PrintPaidDate.Code2 = "0";
             this.Ryousyuu_PrintPaidDate.Location = new System.Drawing.Point(342, 314);
@@ -1657,7 +1657,7 @@ namespace Ladybird.Config
             // 
             // Tanitanka_Print
             // 
-            this.Tanitanka_Print.Caption = "単位数単価の印刷";
+            this.Tanitanka_Print.Caption = "単位数単価";
             this.Tanitanka_Print.Code1 = "1";
             this.Tanitanka_Print.Code2 = "0";
             this.Tanitanka_Print.Location = new System.Drawing.Point(8, 104);
