@@ -230,7 +230,6 @@ namespace Ladybird.Config
                 return;
             }
 
-            dgv.EndEdit();
             foreach (DataGridViewColumn col in dgv.Columns)
             {
                 if (col.Name == "hyojijun")
@@ -243,7 +242,6 @@ namespace Ladybird.Config
             }
 
             // 移動先の行を選択
-            dgv.CurrentCell = dgv.Rows[next].Cells["system_name"];
             dgv.ClearSelection();
             dgv.Rows[next].Selected = true;
         }
