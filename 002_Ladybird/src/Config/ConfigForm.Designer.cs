@@ -234,7 +234,7 @@ namespace Ladybird.Config
             // 
             this.splitContainer1.Panel2.Controls.Add(this.groupBoxConfig);
             this.splitContainer1.Size = new System.Drawing.Size(1000, 664);
-            this.splitContainer1.SplitterDistance = 170;
+            this.splitContainer1.SplitterDistance = 180;
             this.splitContainer1.TabIndex = 1;
             // 
             // dataGridViewConfigList
@@ -242,7 +242,7 @@ namespace Ladybird.Config
             this.dataGridViewConfigList.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.dataGridViewConfigList.Location = new System.Drawing.Point(6, 6);
             this.dataGridViewConfigList.Name = "dataGridViewConfigList";
-            this.dataGridViewConfigList.Size = new System.Drawing.Size(860, 158);
+            this.dataGridViewConfigList.Size = new System.Drawing.Size(860, 168);
             this.dataGridViewConfigList.TabIndex = 0;
             this.dataGridViewConfigList.RowEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewConfigList_RowEnter);
             // 
@@ -251,7 +251,7 @@ namespace Ladybird.Config
             this.buttonCreate.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.buttonCreate.Location = new System.Drawing.Point(874, 6);
             this.buttonCreate.Name = "buttonCreate";
-            this.buttonCreate.Size = new System.Drawing.Size(120, 34);
+            this.buttonCreate.Size = new System.Drawing.Size(120, 30);
             this.buttonCreate.TabIndex = 1;
             this.buttonCreate.UseVisualStyleBackColor = true;
             this.buttonCreate.Click += new System.EventHandler(this.buttonCreate_Click);
@@ -259,9 +259,9 @@ namespace Ladybird.Config
             // buttonEdit
             // 
             this.buttonEdit.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.buttonEdit.Location = new System.Drawing.Point(874, 46);
+            this.buttonEdit.Location = new System.Drawing.Point(874, 40);
             this.buttonEdit.Name = "buttonEdit";
-            this.buttonEdit.Size = new System.Drawing.Size(120, 34);
+            this.buttonEdit.Size = new System.Drawing.Size(120, 30);
             this.buttonEdit.TabIndex = 2;
             this.buttonEdit.UseVisualStyleBackColor = true;
             this.buttonEdit.Click += new System.EventHandler(this.buttonEdit_Click);
@@ -269,9 +269,9 @@ namespace Ladybird.Config
             // buttonDelete
             // 
             this.buttonDelete.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.buttonDelete.Location = new System.Drawing.Point(874, 86);
+            this.buttonDelete.Location = new System.Drawing.Point(874, 74);
             this.buttonDelete.Name = "buttonDelete";
-            this.buttonDelete.Size = new System.Drawing.Size(120, 34);
+            this.buttonDelete.Size = new System.Drawing.Size(120, 30);
             this.buttonDelete.TabIndex = 3;
             this.buttonDelete.UseVisualStyleBackColor = true;
             this.buttonDelete.Click += new System.EventHandler(this.buttonDelete_Click);
@@ -279,9 +279,9 @@ namespace Ladybird.Config
             // buttonCopy
             // 
             this.buttonCopy.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.buttonCopy.Location = new System.Drawing.Point(874, 126);
+            this.buttonCopy.Location = new System.Drawing.Point(874, 108);
             this.buttonCopy.Name = "buttonCopy";
-            this.buttonCopy.Size = new System.Drawing.Size(120, 34);
+            this.buttonCopy.Size = new System.Drawing.Size(120, 30);
             this.buttonCopy.TabIndex = 4;
             this.buttonCopy.UseVisualStyleBackColor = true;
             this.buttonCopy.Click += new System.EventHandler(this.buttonCopy_Click);
@@ -296,7 +296,7 @@ namespace Ladybird.Config
             this.groupBoxConfig.Dock = System.Windows.Forms.DockStyle.Fill;
             this.groupBoxConfig.Location = new System.Drawing.Point(0, 0);
             this.groupBoxConfig.Name = "groupBoxConfig";
-            this.groupBoxConfig.Size = new System.Drawing.Size(1000, 490);
+            this.groupBoxConfig.Size = new System.Drawing.Size(1000, 480);
             this.groupBoxConfig.TabIndex = 0;
             this.groupBoxConfig.Text = "設定内容";
             // 
@@ -311,7 +311,7 @@ namespace Ladybird.Config
             this.tabControl1.Controls.Add(this.tabPageService);
             this.tabControl1.Location = new System.Drawing.Point(6, 20);
             this.tabControl1.Name = "tabControl1";
-            this.tabControl1.Size = new System.Drawing.Size(860, 462);
+            this.tabControl1.Size = new System.Drawing.Size(860, 452);
             this.tabControl1.TabIndex = 0;
             // 
             // tabPageCommon
@@ -324,7 +324,7 @@ namespace Ladybird.Config
             this.tabPageCommon.Location = new System.Drawing.Point(4, 25);
             this.tabPageCommon.Name = "tabPageCommon";
             this.tabPageCommon.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPageCommon.Size = new System.Drawing.Size(852, 433);
+            this.tabPageCommon.Size = new System.Drawing.Size(852, 423);
             this.tabPageCommon.TabIndex = 0;
             this.tabPageCommon.Text = "共通設定";
             this.tabPageCommon.UseVisualStyleBackColor = true;
@@ -551,7 +551,7 @@ namespace Ladybird.Config
             this.tabPageSeikyuu.Location = new System.Drawing.Point(4, 25);
             this.tabPageSeikyuu.Name = "tabPageSeikyuu";
             this.tabPageSeikyuu.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPageSeikyuu.Size = new System.Drawing.Size(852, 433);
+            this.tabPageSeikyuu.Size = new System.Drawing.Size(852, 423);
             this.tabPageSeikyuu.TabIndex = 1;
             this.tabPageSeikyuu.Text = "請求書";
             this.tabPageSeikyuu.UseVisualStyleBackColor = true;
@@ -945,7 +945,7 @@ namespace Ladybird.Config
             this.tabPageRyousyuu.Location = new System.Drawing.Point(4, 25);
             this.tabPageRyousyuu.Name = "tabPageRyousyuu";
             this.tabPageRyousyuu.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPageRyousyuu.Size = new System.Drawing.Size(852, 433);
+            this.tabPageRyousyuu.Size = new System.Drawing.Size(852, 423);
             this.tabPageRyousyuu.TabIndex = 2;
             this.tabPageRyousyuu.Text = "領収証";
             this.tabPageRyousyuu.UseVisualStyleBackColor = true;
@@ -1311,7 +1311,7 @@ namespace Ladybird.Config
             this.tabZenginKouza.Location = new System.Drawing.Point(4, 25);
             this.tabZenginKouza.Name = "tabZenginKouza";
             this.tabZenginKouza.Padding = new System.Windows.Forms.Padding(3);
-            this.tabZenginKouza.Size = new System.Drawing.Size(852, 433);
+            this.tabZenginKouza.Size = new System.Drawing.Size(852, 423);
             this.tabZenginKouza.TabIndex = 3;
             this.tabZenginKouza.Text = "全銀協(口座)";
             this.tabZenginKouza.UseVisualStyleBackColor = true;
@@ -1324,7 +1324,7 @@ namespace Ladybird.Config
             this.groupBoxBank.Controls.Add(this.configTextBox2);
             this.groupBoxBank.Location = new System.Drawing.Point(6, 6);
             this.groupBoxBank.Name = "groupBoxBank";
-            this.groupBoxBank.Size = new System.Drawing.Size(836, 420);
+            this.groupBoxBank.Size = new System.Drawing.Size(836, 410);
             this.groupBoxBank.TabIndex = 0;
             this.groupBoxBank.Text = "預金口座振替";
             // 
@@ -1489,7 +1489,7 @@ namespace Ladybird.Config
             this.tabZenginFile.Location = new System.Drawing.Point(4, 25);
             this.tabZenginFile.Name = "tabZenginFile";
             this.tabZenginFile.Padding = new System.Windows.Forms.Padding(3);
-            this.tabZenginFile.Size = new System.Drawing.Size(852, 433);
+            this.tabZenginFile.Size = new System.Drawing.Size(852, 423);
             this.tabZenginFile.TabIndex = 4;
             this.tabZenginFile.Text = "全銀協(ファイル)";
             this.tabZenginFile.UseVisualStyleBackColor = true;
@@ -1594,7 +1594,7 @@ namespace Ladybird.Config
             this.tabPageService.Location = new System.Drawing.Point(4, 25);
             this.tabPageService.Name = "tabPageService";
             this.tabPageService.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPageService.Size = new System.Drawing.Size(852, 433);
+            this.tabPageService.Size = new System.Drawing.Size(852, 423);
             this.tabPageService.TabIndex = 5;
             this.tabPageService.Text = "サービス種類";
             this.tabPageService.UseVisualStyleBackColor = true;
@@ -1690,7 +1690,7 @@ namespace Ladybird.Config
             // buttonPreviewSeikyuu
             // 
             this.buttonPreviewSeikyuu.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.buttonPreviewSeikyuu.Location = new System.Drawing.Point(872, 380);
+            this.buttonPreviewSeikyuu.Location = new System.Drawing.Point(872, 370);
             this.buttonPreviewSeikyuu.Name = "buttonPreviewSeikyuu";
             this.buttonPreviewSeikyuu.Size = new System.Drawing.Size(120, 46);
             this.buttonPreviewSeikyuu.TabIndex = 3;
@@ -1699,7 +1699,7 @@ namespace Ladybird.Config
             // buttonPreviewRyousyuu
             // 
             this.buttonPreviewRyousyuu.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.buttonPreviewRyousyuu.Location = new System.Drawing.Point(872, 430);
+            this.buttonPreviewRyousyuu.Location = new System.Drawing.Point(872, 420);
             this.buttonPreviewRyousyuu.Name = "buttonPreviewRyousyuu";
             this.buttonPreviewRyousyuu.Size = new System.Drawing.Size(120, 46);
             this.buttonPreviewRyousyuu.TabIndex = 4;
