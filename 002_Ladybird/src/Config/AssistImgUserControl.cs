@@ -1,0 +1,31 @@
+using System.Windows.Forms;
+
+namespace Ladybird.Config
+{
+	/// <summary>
+	/// 位置アシスト（AssistPosition ラベル）を載せるプレビュー用コントロールの基本クラス
+	/// </summary>
+	public class AssistImgUserControl : UserControl
+	{
+		/// <summary>
+		/// 現在選択中の位置アシスト
+		/// </summary>
+		private AssistPosition curentAssist_ = null;
+
+		/// <summary>
+		/// 編集中の項目の位置アシストを選択表示にする。null で選択を外す。
+		/// </summary>
+		public void SetCurentAssist(AssistPosition assistPosition)
+		{
+			if (curentAssist_ != null)
+			{
+				curentAssist_.SetDesign(false);
+			}
+			curentAssist_ = assistPosition;
+			if (curentAssist_ != null)
+			{
+				curentAssist_.SetDesign(true);
+			}
+		}
+	}
+}
