@@ -2057,6 +2057,7 @@ namespace Ladybird.Config
                 if (SelectSeikyuuTableV2320() < 0) { CreateAlterSeikyuuTableV2320(conn); }
                 if (SelectRyousyuuTableV2320() < 0) { CreateAlterRyousyuuTableV2320(conn); }
                 if (SelectConfSTitleTableV2320() < 0) { CreateConfSTitle(conn); find_conf_s_title = 1; }
+                if (SelectTable("T_CONF_COMMON") < 0) { CreateCommonTable(conn); }
 
                 if (SelectEnvTableV2380() < 0) { CreateAlterEnvTableV2380(conn); find_env = 1; }
                 if (SelectSeikyuuTableV2380() < 0) { CreateAlterSeikyuuTableV2380(conn); }
