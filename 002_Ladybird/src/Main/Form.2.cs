@@ -551,7 +551,7 @@ namespace Ladybird.Main {
 
 						mainRow.合計金額タイトル = config.SEIKYUU_TITLE_SOUGOUKEI;
 						cr.Write("請求金額T", config.SEIKYUU_TITLE_SOUGOUKEI);
-						cr.Write("請求金額T2", config.RYOUSYUU_TITLE_SOUGOUKEI_CP);
+						cr.Write("請求金額T2", config.SEIKYUU_TITLE_SOUGOUKEI_CP);
 
 						mainRow.合計金額欄拡大印字可否 = config.SEIKYUU_EXPAND_SOUGOUKEI;
 						mainRow.医療費控除額印字可否 = config.SEIKYUU_PRINT_IRYOUKOUJO;
