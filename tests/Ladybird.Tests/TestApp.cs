@@ -32,6 +32,9 @@ namespace Ladybird.Tests
             tb.CreateType();
             ab.SetEntryPoint(main);
             ab.Save("LadybirdTestApp.exe");
+            // Mono は設定 (Properties.Settings) を入口アセンブリの .config から読むので、テストの設定を写しておく
+            string config = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            if (File.Exists(config)) File.Copy(config, Path.Combine(dir, "LadybirdTestApp.exe.config"));
             AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(dir, "LadybirdTestApp.exe"));
 
             GarleLix.Utility.SetCurrentDirectory();
