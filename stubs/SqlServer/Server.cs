@@ -9,7 +9,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Text.RegularExpressions;
 using System.Threading;
 
 namespace SqlServer
@@ -37,6 +36,7 @@ namespace SqlServer
             folder_ = dataFolder;
             Directory.CreateDirectory(folder_);
             listener_ = new TcpListener(IPAddress.Loopback, port);
+            listener_.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             listener_.Start();
             new Thread(() =>
             {
@@ -225,7 +225,7 @@ namespace SqlServer
             Execute((string)args[0].Value, args.Skip(2).ToList(), true);
         }
 
-        // 引数の TYPE_INFO と値 (NVARCHAR, NCHAR, INTN, BITN, FLTN)
+        // 引数の TYPE_INFO と値 (NVARCHAR, NCHAR, NTEXT, INTN, BITN, FLTN)
         private static object ReadValue(byte[] m, ref int pos)
         {
             byte type = m[pos++];
@@ -254,6 +254,13 @@ namespace SqlServer
                 pos += 4;
                 return Encoding.Unicode.GetString(s.ToArray());
             }
+            if (type == 0x63)
+            {
+                // NTEXT (長い文): 最大長 4 バイト, 照合順序, 長さ 4 バイトと値
+                int len = BitConverter.ToInt32(m, pos + 4 + 5);
+                pos += 4 + 5 + 4 + Math.Max(len, 0);
+                return len < 0 ? null : Encoding.Unicode.GetString(m, pos - len, len);
+            }
             if (type == 0x26 || type == 0x68 || type == 0x6D)
             {
                 int n = m[pos + 1];
@@ -271,27 +278,19 @@ namespace SqlServer
             var w = new BinaryWriter(new MemoryStream(), Encoding.Unicode);
             try
             {
-                Match create = Regex.Match(sql, @"^\s*create\s+database\s+(\w+)\s*;?\s*$", RegexOptions.IgnoreCase);
-                if (create.Success)
+                var names = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+                string text = TSql.ToSQLite(sql, database_, names);
+                Attach(names);
+                using (var cmd = new SQLiteCommand(text, db_))
                 {
-                    if (!File.Exists(DbPath(create.Groups[1].Value))) File.Create(DbPath(create.Groups[1].Value)).Dispose();
-                }
-                else
-                {
-                    var names = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-                    string text = TSql.ToSQLite(sql, database_, names);
-                    Attach(names);
-                    using (var cmd = new SQLiteCommand(text, db_))
+                    foreach (var a in args) cmd.Parameters.AddWithValue(a.Key, a.Value);
+                    using (SQLiteDataReader r = cmd.ExecuteReader())
                     {
-                        foreach (var a in args) cmd.Parameters.AddWithValue(a.Key, a.Value);
-                        using (SQLiteDataReader r = cmd.ExecuteReader())
+                        do
                         {
-                            do
-                            {
-                                if (r.FieldCount > 0) Done(w, rpc ? 0xFF : 0xFD, 0x0011, Result(w, r));
-                            } while (r.NextResult());
-                            if (!rpc) Done(w, 0xFD, r.RecordsAffected >= 0 ? 0x0010 : 0, Math.Max(r.RecordsAffected, 0));
-                        }
+                            if (r.FieldCount > 0) Done(w, rpc ? 0xFF : 0xFD, 0x0011, Result(w, r));
+                        } while (r.NextResult());
+                        if (!rpc) Done(w, 0xFD, r.RecordsAffected >= 0 ? 0x0010 : 0, Math.Max(r.RecordsAffected, 0));
                     }
                 }
                 if (rpc)
@@ -299,10 +298,6 @@ namespace SqlServer
                     w.Write((byte)0x79);
                     w.Write(0);
                     Done(w, 0xFE, 0, 0);
-                }
-                else if (create.Success)
-                {
-                    Done(w, 0xFD, 0, 0);
                 }
                 Send(w);
             }
