@@ -1155,5 +1155,31 @@ namespace Ladybird.Main {
 
             cr.Output();
         }
+
+		/// <summary>
+		/// 明細行の改ページ。明細を書く前に呼び、mo を書く行に進める。
+		/// 明細欄は sort の次の行から36行目まで。あふれたら今のページを閉じて次のページを始める。
+		/// </summary>
+		private void Rpr_kaipage(IReport cr, DataSet ds, ref int mo, ref int sort, ref int page, Ladybird.Config.ConfigData config) {
+			mo++;
+			if (mo > 36) {
+				//今のページのページ番号を印字して閉じる
+				cr.Write("ページ", ds.Tables["patient"].Rows[0]["name"].ToString() + "様　ご利用分 Page:" + page);
+				cr.Write("ページ2", ds.Tables["patient"].Rows[0]["name"].ToString() + "様　ご利用分 Page:" + page);
+				cr.PageEnd();
+
+				//次のページ
+				cr.PageStart();
+				page++;
+				this.Pao_font(cr, config, page);
+				for (int hi = 1; hi <= 13; hi++) {
+					cr.Write("枠白", hi);
+					cr.Write("枠白2", hi);
+					cr.Write("枠青", hi);
+					cr.Write("枠青2", hi);
+				}
+				mo = sort + 1;
+			}
+		}
 	}
 }

@@ -217,5 +217,42 @@ namespace Ladybird.Main
             ZenginDispStatus(enumZenginStatus_.ZENGIN_STATUS_NORMAL, "");
             SeikyuDispStatus(enumSeikyuStatus_.SEIKYU_STATUS_NORMAL);
         }
+
+        /// <summary>
+        /// 全銀協フォーマットのファイルを保存する
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void buttonZenginSave_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog dlg = new SaveFileDialog();
+            dlg.Title = "全銀協フォーマットファイルの保存";
+            dlg.Filter = "テキストファイル(*.txt)|*.txt|すべてのファイル(*.*)|*.*";
+            // 前回保存したフォルダから始める
+            dlg.InitialDirectory = Ladybird.Config.DataAccess.GetSaveFolder("SAVE_FOLDER_PATH");
+            dlg.FileName = ZenginFormat.ZENGIN_FILE_NAME;
+            if (dlg.ShowDialog(this) != DialogResult.OK)
+            {
+                return;
+            }
+
+            try
+            {
+                // 書けない項目があればレコードのクラスがメッセージを出す
+                if (zenginFormat_.SaveToFile(dlg.FileName) < 0)
+                {
+                    return;
+                }
+            }
+            catch (Exception exc)
+            {
+                MessageBox.Show("ファイル保存中にエラーが発生しました" + Environment.NewLine + Environment.NewLine
+                    + "[エラー詳細]" + Environment.NewLine + exc.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
+            Ladybird.Config.DataAccess.SetSaveFolder("SAVE_FOLDER_PATH", System.IO.Path.GetDirectoryName(dlg.FileName));
+            ZenginDispStatus(enumZenginStatus_.ZENGIN_STATUS_LIST, "（" + dlg.FileName + " に保存しました）");
+        }
     }
 }

@@ -15,6 +15,86 @@ namespace Ladybird.Main
     /// </summary>
     public partial class Form
     {
+        /// <summary>
+        /// 利用者1人分の帳票データを出力する（hikae 1:本紙 2:控）
+        /// </summary>
+        public delegate void dPrint(DS_Riyouryou dsRiyouryou, int hikae);
+
+        /// <summary>
+        /// 請求書・領収証印刷の状態
+        /// </summary>
+        private enum enumSeikyuStatus_
+        {
+            /// <summary>抽出条件入力中</summary>
+            SEIKYU_STATUS_NORMAL,
+            /// <summary>検索済み</summary>
+            SEIKYU_STATUS_SEARCH,
+            /// <summary>印刷対象選択済み</summary>
+            SEIKYU_STATUS_LIST,
+            /// <summary>印刷済み</summary>
+            SEIKYU_STATUS_PRINT,
+        }
+
+        /// <summary>
+        /// 全銀協フォーマット変換の状態
+        /// </summary>
+        private enum enumZenginStatus_
+        {
+            /// <summary>抽出条件入力中</summary>
+            ZENGIN_STATUS_NORMAL,
+            /// <summary>検索済み</summary>
+            ZENGIN_STATUS_SEARCH,
+            /// <summary>作成対象選択済み</summary>
+            ZENGIN_STATUS_LIST,
+            /// <summary>ファイルイメージ作成済み（未保存）</summary>
+            ZENGIN_STATUS_FILE,
+        }
+
+        /// <summary>全銀協フォーマット変換の状態</summary>
+        private enumZenginStatus_ ZenginStatus_ = enumZenginStatus_.ZENGIN_STATUS_NORMAL;
+
+        /// <summary>設定一覧（comboBoxConfigの1件目以降に対応）</summary>
+        private List<ConfigData> configDataList_ = null;
+
+        /// <summary>印刷モード（0:印刷 0以外:プレビュー）</summary>
+        private int Pre = 0;
+
+        /// <summary>アプリケーションのフォルダ</summary>
+        private string strCurDir = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+
+        /// <summary>Shift_JIS</summary>
+        private static System.Text.Encoding sjisEnc = System.Text.Encoding.GetEncoding("Shift_JIS");
+
+        /// <summary>
+        /// 初期化
+        /// </summary>
+        public Form()
+        {
+            InitializeComponent();
+
+            this.Text = Properties.Settings.Default.ProgramTitle;
+            this.Icon = Properties.Resources.ladybird;
+
+            ToolStripMenuItem file = new ToolStripMenuItem("ファイル(&F)");
+            ToolStripMenuItem tItemClose = new ToolStripMenuItem("閉じる(&X)", null, delegate
+            {
+                this.Close();
+            });
+            file.DropDownItems.Add(tItemClose);
+            this.menuStrip1.Items.Add(file);
+
+            // 画面が表示されたらスプラッシュを閉じる
+            this.Shown += delegate
+            {
+                SplashWindow.CloseSplash();
+            };
+
+            this.createConfigList();
+            this.radioButtonPrint_CheckedChanged(this.radioButtonPrintSeikyuu, new System.EventArgs());
+            this.MoveSearchMode();
+            this.SeikyuDispStatus(enumSeikyuStatus_.SEIKYU_STATUS_NORMAL);
+        }
+
         #region 印刷実行モード有効化
 
         /// <summary>
@@ -450,6 +530,19 @@ namespace Ladybird.Main
 
             //プレビューボタン
             this.buttonZenginSave.Enabled = Enabled;
+        }
+
+        /// <summary>
+        /// 抽出条件モードに戻る
+        /// </summary>
+        private void MoveSearchMode()
+        {
+            // 一覧を先に無効にするので、消去による選択変更では状態表示を変えない
+            this.splitContainerMain.Panel2.Enabled = false;
+            this.dataGridViewPrintList.Rows.Clear();
+
+            this.SelectEnabled(true);
+            this.comboBoxConfig.Focus();
         }
 
         /// <summary>
@@ -983,6 +1076,28 @@ namespace Ladybird.Main
         }
 
         /// <summary>
+        /// 発行年月日を空欄にするチェックが変わった時のイベント
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void checkBoxEmptyDate_CheckedChanged(object sender, EventArgs e)
+        {
+            // 空欄で印刷する場合は日付を入力させない
+            this.jpGGYYMMDDControl1.Enabled = this.checkBoxEmptyDate.Enabled && !this.checkBoxEmptyDate.Checked;
+        }
+
+        /// <summary>
+        /// 引落年月日・領収年月日を空欄にするチェックが変わった時のイベント
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void checkBoxRyousyu_CheckedChanged(object sender, EventArgs e)
+        {
+            // 空欄で印刷する場合は日付を入力させない
+            this.jpGGYYMMDDRyousyubi.Enabled = this.checkBoxRyousyuEmpty.Enabled && !this.checkBoxRyousyuEmpty.Checked;
+        }
+
+        /// <summary>
         /// 範囲指定検索ボタン押下時のイベント
         /// </summary>
         /// <param name="sender"></param>
@@ -1022,6 +1137,63 @@ namespace Ladybird.Main
                 this.buttonZenginMake.Enabled = false;
             }
 
+        }
+
+        /// <summary>
+        /// 請求書・領収証印刷の状態を表示する
+        /// </summary>
+        /// <param name="status">状態</param>
+        private void SeikyuDispStatus(enumSeikyuStatus_ status)
+        {
+            switch (status)
+            {
+                case enumSeikyuStatus_.SEIKYU_STATUS_NORMAL:
+                    this.toolStripStatusLabel1.Text = "設定と対象年月を選択して、検索ボタンをクリックしてください。";
+                    break;
+                case enumSeikyuStatus_.SEIKYU_STATUS_SEARCH:
+                    this.toolStripStatusLabel1.Text = "印刷する利用者を一覧から選択してください。";
+                    break;
+                case enumSeikyuStatus_.SEIKYU_STATUS_LIST:
+                    this.toolStripStatusLabel1.Text = "プレビューまたは印刷ボタンをクリックしてください。";
+                    break;
+                case enumSeikyuStatus_.SEIKYU_STATUS_PRINT:
+                    this.toolStripStatusLabel1.Text = "印刷が完了しました。";
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// 全銀協フォーマット変換の状態を表示する
+        /// </summary>
+        /// <param name="status">状態</param>
+        /// <param name="message">状態に続けて表示するメッセージ</param>
+        private void ZenginDispStatus(enumZenginStatus_ status, string message)
+        {
+            this.ZenginStatus_ = status;
+
+            switch (status)
+            {
+                case enumZenginStatus_.ZENGIN_STATUS_NORMAL:
+                    this.toolStripStatusLabel1.Text = "設定と対象年月を選択して、検索ボタンをクリックしてください。";
+                    this.buttonZenginSave.Enabled = false;
+                    this.buttonZenginPrint.Enabled = false;
+                    break;
+                case enumZenginStatus_.ZENGIN_STATUS_SEARCH:
+                    this.toolStripStatusLabel1.Text = "ファイルイメージを作成する利用者を一覧から選択してください。";
+                    this.buttonZenginSave.Enabled = false;
+                    this.buttonZenginPrint.Enabled = false;
+                    break;
+                case enumZenginStatus_.ZENGIN_STATUS_LIST:
+                    // 作成済みのファイルイメージはそのまま保存・一覧印刷できる
+                    this.toolStripStatusLabel1.Text = "ファイルイメージ作成ボタンをクリックしてください。";
+                    break;
+                case enumZenginStatus_.ZENGIN_STATUS_FILE:
+                    this.toolStripStatusLabel1.Text = "ファイルイメージを作成しました。保存または一覧印刷ができます。";
+                    this.buttonZenginSave.Enabled = true;
+                    this.buttonZenginPrint.Enabled = true;
+                    break;
+            }
+            this.toolStripStatusLabel1.Text += message;
         }
 
         /// <summary>
