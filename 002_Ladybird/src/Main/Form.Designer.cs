@@ -659,6 +659,7 @@ namespace Ladybird.Main
             this.toolTip1.SetToolTip(this.buttonZenginMake, "選択した利用者の全銀協フォーマットのファイルイメージを作成します。");
             this.buttonZenginMake.UseVisualStyleBackColor = true;
             this.buttonZenginMake.Visible = false;
+            this.buttonZenginMake.Click += new System.EventHandler(this.buttonZenginMake_Click);
             // 
             // buttonZenginSave
             // 
@@ -682,6 +683,7 @@ namespace Ladybird.Main
             this.buttonZenginPrint.Text = "一覧印刷(&L)";
             this.toolTip1.SetToolTip(this.buttonZenginPrint, "作成したファイルイメージの一覧を印刷します。");
             this.buttonZenginPrint.UseVisualStyleBackColor = true;
+            this.buttonZenginPrint.Click += new System.EventHandler(this.buttonZenginPrint_Click);
             // 
             // buttonBack
             // 
