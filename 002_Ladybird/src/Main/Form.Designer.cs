@@ -108,7 +108,7 @@ namespace Ladybird.Main
             // 
             this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripStatusLabel1});
-            this.statusStrip1.Location = new System.Drawing.Point(0, 608);
+            this.statusStrip1.Location = new System.Drawing.Point(0, 638);
             this.statusStrip1.Name = "statusStrip1";
             this.statusStrip1.Size = new System.Drawing.Size(888, 22);
             this.statusStrip1.SizingGrip = false;
@@ -166,7 +166,7 @@ namespace Ladybird.Main
             this.splitContainerMain.Panel2.Controls.Add(this.buttonBack);
             this.splitContainerMain.Panel2.Controls.Add(this.buttonCancel);
             this.splitContainerMain.Panel2.Enabled = false;
-            this.splitContainerMain.Size = new System.Drawing.Size(888, 584);
+            this.splitContainerMain.Size = new System.Drawing.Size(888, 614);
             this.splitContainerMain.SplitterDistance = 200;
             this.splitContainerMain.TabIndex = 1;
             // 
@@ -513,11 +513,11 @@ namespace Ladybird.Main
             // checkBoxEmptyDate
             // 
             this.checkBoxEmptyDate.AutoSize = true;
-            this.checkBoxEmptyDate.Location = new System.Drawing.Point(350, 302);
+            this.checkBoxEmptyDate.Location = new System.Drawing.Point(436, 302);
             this.checkBoxEmptyDate.Name = "checkBoxEmptyDate";
-            this.checkBoxEmptyDate.Size = new System.Drawing.Size(155, 19);
+            this.checkBoxEmptyDate.Size = new System.Drawing.Size(107, 19);
             this.checkBoxEmptyDate.TabIndex = 3;
-            this.checkBoxEmptyDate.Text = "日付を空欄にする";
+            this.checkBoxEmptyDate.Text = "空欄で印刷";
             this.toolTip1.SetToolTip(this.checkBoxEmptyDate, "発行年月日を空欄で印刷します。");
             this.checkBoxEmptyDate.UseVisualStyleBackColor = true;
             this.checkBoxEmptyDate.CheckedChanged += new System.EventHandler(this.checkBoxEmptyDate_CheckedChanged);
@@ -541,11 +541,11 @@ namespace Ladybird.Main
             // checkBoxRyousyuEmpty
             // 
             this.checkBoxRyousyuEmpty.AutoSize = true;
-            this.checkBoxRyousyuEmpty.Location = new System.Drawing.Point(350, 334);
+            this.checkBoxRyousyuEmpty.Location = new System.Drawing.Point(436, 334);
             this.checkBoxRyousyuEmpty.Name = "checkBoxRyousyuEmpty";
-            this.checkBoxRyousyuEmpty.Size = new System.Drawing.Size(155, 19);
+            this.checkBoxRyousyuEmpty.Size = new System.Drawing.Size(107, 19);
             this.checkBoxRyousyuEmpty.TabIndex = 6;
-            this.checkBoxRyousyuEmpty.Text = "日付を空欄にする";
+            this.checkBoxRyousyuEmpty.Text = "空欄で印刷";
             this.toolTip1.SetToolTip(this.checkBoxRyousyuEmpty, "引落年月日・領収年月日を空欄で印刷します。");
             this.checkBoxRyousyuEmpty.UseVisualStyleBackColor = true;
             this.checkBoxRyousyuEmpty.CheckedChanged += new System.EventHandler(this.checkBoxRyousyu_CheckedChanged);
@@ -627,7 +627,7 @@ namespace Ladybird.Main
             // buttonPreview
             // 
             this.buttonPreview.Enabled = false;
-            this.buttonPreview.Location = new System.Drawing.Point(530, 298);
+            this.buttonPreview.Location = new System.Drawing.Point(534, 298);
             this.buttonPreview.Name = "buttonPreview";
             this.buttonPreview.Size = new System.Drawing.Size(110, 32);
             this.buttonPreview.TabIndex = 14;
@@ -639,7 +639,7 @@ namespace Ladybird.Main
             // buttonPrint
             // 
             this.buttonPrint.Enabled = false;
-            this.buttonPrint.Location = new System.Drawing.Point(646, 298);
+            this.buttonPrint.Location = new System.Drawing.Point(650, 298);
             this.buttonPrint.Name = "buttonPrint";
             this.buttonPrint.Size = new System.Drawing.Size(110, 32);
             this.buttonPrint.TabIndex = 15;
@@ -651,7 +651,7 @@ namespace Ladybird.Main
             // buttonZenginMake
             // 
             this.buttonZenginMake.Enabled = false;
-            this.buttonZenginMake.Location = new System.Drawing.Point(530, 298);
+            this.buttonZenginMake.Location = new System.Drawing.Point(534, 298);
             this.buttonZenginMake.Name = "buttonZenginMake";
             this.buttonZenginMake.Size = new System.Drawing.Size(226, 32);
             this.buttonZenginMake.TabIndex = 16;
@@ -664,7 +664,7 @@ namespace Ladybird.Main
             // buttonZenginSave
             // 
             this.buttonZenginSave.Enabled = false;
-            this.buttonZenginSave.Location = new System.Drawing.Point(530, 336);
+            this.buttonZenginSave.Location = new System.Drawing.Point(534, 336);
             this.buttonZenginSave.Name = "buttonZenginSave";
             this.buttonZenginSave.Size = new System.Drawing.Size(110, 32);
             this.buttonZenginSave.TabIndex = 17;
@@ -676,7 +676,7 @@ namespace Ladybird.Main
             // buttonZenginPrint
             // 
             this.buttonZenginPrint.Enabled = false;
-            this.buttonZenginPrint.Location = new System.Drawing.Point(646, 336);
+            this.buttonZenginPrint.Location = new System.Drawing.Point(650, 336);
             this.buttonZenginPrint.Name = "buttonZenginPrint";
             this.buttonZenginPrint.Size = new System.Drawing.Size(110, 32);
             this.buttonZenginPrint.TabIndex = 18;
@@ -687,7 +687,7 @@ namespace Ladybird.Main
             // 
             // buttonBack
             // 
-            this.buttonBack.Location = new System.Drawing.Point(766, 336);
+            this.buttonBack.Location = new System.Drawing.Point(766, 298);
             this.buttonBack.Name = "buttonBack";
             this.buttonBack.Size = new System.Drawing.Size(110, 32);
             this.buttonBack.TabIndex = 19;
@@ -698,7 +698,7 @@ namespace Ladybird.Main
             // 
             // buttonCancel
             // 
-            this.buttonCancel.Location = new System.Drawing.Point(766, 298);
+            this.buttonCancel.Location = new System.Drawing.Point(766, 336);
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.Size = new System.Drawing.Size(110, 32);
             this.buttonCancel.TabIndex = 20;
@@ -709,9 +709,9 @@ namespace Ladybird.Main
             // 
             // Form
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 15F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(888, 630);
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.ClientSize = new System.Drawing.Size(888, 660);
             this.Controls.Add(this.splitContainerMain);
             this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.menuStrip1);
