@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Ladybird.Main;
 using Xunit;
+using Form = System.Windows.Forms.Form;
 
 namespace Ladybird.Tests
 {
