@@ -459,6 +459,113 @@ namespace Ladybird.Config
             this.Close();
         }
 
+        private void buttonPreviewSeikyuu_Click(object sender, EventArgs e)
+        {
+            this.PreviewSample(false);
+        }
+
+        private void buttonPreviewRyousyuu_Click(object sender, EventArgs e)
+        {
+            this.PreviewSample(true);
+        }
+
+        /// <summary>
+        /// 現在の入力内容で、見本の利用者のプレビューを表示する。
+        /// 親なしで開くので、利用者の移動と印刷のボタンは出ない。
+        /// </summary>
+        private void PreviewSample(bool ryousyuu)
+        {
+            ConfigData c = createConfigData();
+            DateTime today = DateTime.Today;
+            string days = today.Month + "/1,8,15,22";
+            Ladybird.Print.DS_Riyouryou ds = new Ladybird.Print.DS_Riyouryou();
+            Ladybird.Print.DS_Riyouryou.DT_MainRow m = ds.DT_Main.NewDT_MainRow();
+            m.KEY = "1";
+            m.利用者名 = "見本　太郎";
+            m.請求先氏名 = "見本　太郎";
+            DateTime first = new DateTime(today.Year, today.Month, 1);
+            m.請求期間 = GarleLix.Utility.ConvertJpDateTime2(first) + " ～ " + GarleLix.Utility.ConvertJpDateTime2(first.AddMonths(1).AddDays(-1));
+            m.発行年月日 = GarleLix.Utility.ConvertJpDateTime2(today);
+            m.請求元事業所名1 = c.SEIKYUUMOTO1;
+            m.請求元事業所名2 = c.SEIKYUUMOTO2;
+            m.請求元事業所名3 = c.SEIKYUUMOTO3;
+            m.請求元事業所名4 = c.SEIKYUUMOTO4;
+            m.請求元事業所名5 = c.SEIKYUUMOTO5;
+            m.合計金額 = 4000;
+            m.医療費控除額 = 1000;
+            m.居宅介護支援事業所名 = "見本居宅介護支援事業所";
+            string rino;
+            if (!ryousyuu)
+            {
+                m.請求年月 = GarleLix.Utility.ConvertJpDateTime3(today) + c.SEIKYUU_SEIKYUU_NENGETSU_COMMENT;
+                m.請求先郵便番号 = (c.SEIKYUU_POSTMARK == "1" ? "〒" : "") + (c.SEIKYUU_ADR == "1" ? "000-0000" : "");
+                m.請求先住所 = c.SEIKYUU_ADR == "1" ? "見本県見本市見本町1-1" : "";
+                m.利用日 = c.SEIKYUU_PRINT_RIYOUBI == "1" ? days : c.SEIKYUU_BIKOU;
+                m.タイトル = c.SEIKYUU_TITLE;
+                m.発行年月日タイトル = c.SEIKYUU_TITLE_ISSUE;
+                if (c.SEIKYUU_PRINT_ISSUE_DATE == "0") m.発行年月日 = "";
+                m.合計金額タイトル = c.SEIKYUU_TITLE_SOUGOUKEI;
+                m.合計金額欄拡大印字可否 = c.SEIKYUU_EXPAND_SOUGOUKEI;
+                m.医療費控除額印字可否 = c.SEIKYUU_PRINT_IRYOUKOUJO;
+                m.居宅支援事業所名印字可否 = c.SEIKYUU_PRINT_KYOTAKUSIEN;
+                m.領収捺印枠印字可否 = "0";
+                m.明細欄網掛け印字可否 = c.SEIKYUU_PRINT_SHADE;
+                m.頁 = c.SEIKYUU_PRINT_PAGE;
+                m.枠外コメント = c.SEIKYUU_COMMENT;
+                m.請求区分 = c.SEIKYUU_PRINT_SEIKYUUTYPE == "1" ? "(引)" : "";
+                if (c.SEIKYUU_PRINT_DEBIT_DATE == "1") m.年月日記入欄 = "引落し年月日：" + GarleLix.Utility.ConvertJpDateTime2(today);
+                rino = c.SEIKYUU_RINO;
+            }
+            else
+            {
+                m.請求年月 = GarleLix.Utility.ConvertJpDateTime3(today) + c.RYOUSYUU_SEIKYUU_NENGETSU_COMMENT;
+                m.請求先郵便番号 = (c.RYOUSYUU_SEIKYUU_POSTMARK == "1" ? "〒" : "") + (c.RYOUSYUU_SEIKYUU_ADR == "1" ? "000-0000" : "");
+                m.請求先住所 = c.RYOUSYUU_SEIKYUU_ADR == "1" ? "見本県見本市見本町1-1" : "";
+                m.利用日 = c.RYOUSYUU_PRINT_RIYOUBI == "1" ? days : c.RYOUSYUU_BIKOU;
+                m.タイトル = c.RYOUSYUU_TITLE;
+                m.発行年月日タイトル = c.RYOUSYUU_TITLE_ISSUE;
+                if (c.RYOUSYUU_PRINT_ISSUE_DATE == "0") m.発行年月日 = "";
+                m.合計金額タイトル = c.RYOUSYUU_TITLE_SOUGOUKEI;
+                m.合計金額欄拡大印字可否 = c.RYOUSYUU_EXPAND_SOUGOUKEI;
+                m.医療費控除額印字可否 = c.RYOUSYUU_PRINT_IRYOUKOUJO;
+                m.居宅支援事業所名印字可否 = c.RYOUSYUU_PRINT_KYOTAKUSIEN;
+                m.領収捺印枠印字可否 = c.RYOUSYUU_PRINT_STAMP_SPACE;
+                m.明細欄網掛け印字可否 = c.RYOUSYUU_PRINT_SHADE;
+                m.頁 = c.RYOUSYUU_PRINT_PAGE;
+                m.枠外コメント = c.RYOUSYUU_COMMENT;
+                m.請求区分 = c.RYOUSYUU_PRINT_SEIKYUUTYPE == "1" ? "(引)" : "";
+                if (c.RYOUSYUU_PRINT_PAID_DATE == "1") m.年月日記入欄 = "領収年月日：" + GarleLix.Utility.ConvertJpDateTime2(today);
+                rino = c.RYOUSYUU_SEIKYUU_RINO;
+            }
+            m.利用者番号 = rino == "1" ? "利用者番号:0001" : (rino == "2" ? "0001" : "");
+            ds.DT_Main.Rows.Add(m);
+
+            // 明細: サービス、項目 (単価×数量)、単独集計なら小計
+            string[] lines = { "見本サービス " + today.Month + "/1～" + today.Month + "/22", "\u3000利用者負担額", " [小計]" };
+            for (int i = 0; i < lines.Length - (c.SINGLE_SUMUP == "1" ? 0 : 1); i++)
+            {
+                Ladybird.Print.DS_Riyouryou.DT_DetailRow d = ds.DT_Detail.NewDT_DetailRow();
+                d.KEY = "1";
+                d.行番号 = i + 1;
+                d.サービス内容 = lines[i];
+                if (i == 1)
+                {
+                    d.単価 = 1000;
+                    d.数量 = 4;
+                    d.単位 = "回";
+                    d.金額2 = "";
+                }
+                if (i > 0) d.金額 = 4000;
+                ds.DT_Detail.AddDT_DetailRow(d);
+            }
+
+            Ladybird.Print.Form frm = new Ladybird.Print.Form(null);
+            frm.config_ = c;
+            frm.ds_ = ds;
+            frm.ryousyuPrint_ = ryousyuu;
+            frm.Preview();
+        }
+
         /// <summary>
         /// Nothing is built or written unless InputCheck returns true.
         /// </summary>

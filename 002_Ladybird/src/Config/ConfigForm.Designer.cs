@@ -1695,6 +1695,7 @@ namespace Ladybird.Config
             this.buttonPreviewSeikyuu.Size = new System.Drawing.Size(120, 46);
             this.buttonPreviewSeikyuu.TabIndex = 3;
             this.buttonPreviewSeikyuu.UseVisualStyleBackColor = true;
+            this.buttonPreviewSeikyuu.Click += new System.EventHandler(this.buttonPreviewSeikyuu_Click);
             // 
             // buttonPreviewRyousyuu
             // 
@@ -1704,6 +1705,7 @@ namespace Ladybird.Config
             this.buttonPreviewRyousyuu.Size = new System.Drawing.Size(120, 46);
             this.buttonPreviewRyousyuu.TabIndex = 4;
             this.buttonPreviewRyousyuu.UseVisualStyleBackColor = true;
+            this.buttonPreviewRyousyuu.Click += new System.EventHandler(this.buttonPreviewRyousyuu_Click);
             // 
             // labelAssistMsg
             // 
