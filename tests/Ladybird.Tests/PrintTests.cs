@@ -210,5 +210,27 @@ namespace Ladybird.Tests
             Assert.StartsWith("データベースエラー|印刷データ取得中にエラーが発生しました", messages_[0]);
             Assert.Empty(Previews());
         }
+        [Fact]
+        public void SettingScreenPreviewsSampleWithTheSettingBeingEdited()
+        {
+            using (ConfigForm config = new ConfigForm("", false))
+            {
+                config.Show();
+                ((Button)config.Controls.Find("buttonCreate", true).Single()).PerformClick();
+                ((CustomTextBox)config.Controls.Find("Seikyuumoto1", true).Single()).Value = "見本の事業所";
+                ((ConfigTextBox)config.Controls.Find("Seikyuu_Title", true).Single()).Value = "御請求書";
+                ((ConfigTextBox)config.Controls.Find("Ryousyuu_Title", true).Single()).Value = "領収証";
+                ((Button)config.Controls.Find("buttonPreviewSeikyuu", true).Single()).PerformClick();
+                ((Button)config.Controls.Find("buttonPreviewRyousyuu", true).Single()).PerformClick();
+
+                Ladybird.Print.Form[] windows = Previews();
+                Assert.Equal(new[] { "御請求書", "領収証" }, windows.Select(w => w.ds_.DT_Main[0].タイトル));
+                Assert.Equal(new[] { false, true }, windows.Select(w => w.ryousyuPrint_));
+                Assert.Contains("請求元事業所名1: 見本の事業所", Viewer(windows[0]));
+                // 親がないので利用者の移動と印刷のボタンは出ない
+                Assert.False(windows[0].Controls.Find("buttonAllPrint", true).Single().Visible);
+                Assert.Empty(messages_);
+            }
+        }
     }
 }
