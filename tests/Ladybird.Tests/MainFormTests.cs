@@ -30,7 +30,7 @@ namespace Ladybird.Tests
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
                 {
                     FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    messages_.Add(f.Text + "|" + (text != null ? (string)text.GetValue(f) : ""));
+                    messages_.Add(text != null ? f.Text + "|" + text.GetValue(f) : f.GetType().Name);
                     f.DialogResult = DialogResult.OK;
                 }
             };
@@ -141,6 +141,10 @@ namespace Ladybird.Tests
             Assert.False(C<Button>("buttonPrint").Enabled);
             Grid.Rows[1].Selected = true;
             Assert.True(C<Button>("buttonPrint").Enabled);
+
+            // 一覧を出している間、ファイル＞設定は設定画面を参照のみで開く
+            ((ToolStripMenuItem)C<MenuStrip>("menuStrip1").Items[0]).DropDownItems[0].PerformClick();
+            Assert.Equal(new[] { "|処理中に設定項目は変更できません。", "ConfigForm" }, messages_.Select(m => m.Split('\n')[0]));
 
             C<Button>("buttonBack").PerformClick();
             Assert.True(Split.Panel1.Enabled);

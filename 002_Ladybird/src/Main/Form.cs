@@ -76,10 +76,25 @@ namespace Ladybird.Main
             this.Icon = Properties.Resources.ladybird;
 
             ToolStripMenuItem file = new ToolStripMenuItem("ファイル(&F)");
+            ToolStripMenuItem tItemConfig = new ToolStripMenuItem("設定(&S)", null, delegate
+            {
+                // 選択中の設定を開く。一覧表示中（処理中）は参照のみ
+                string key = "";
+                if (this.comboBoxConfig.SelectedIndex > 0)
+                {
+                    key = this.configDataList_[this.comboBoxConfig.SelectedIndex - 1].KEY;
+                }
+                using (ConfigForm frm = new ConfigForm(key, this.splitContainerMain.Panel2.Enabled))
+                {
+                    frm.ShowDialog(this);
+                }
+                this.createConfigList();
+            });
             ToolStripMenuItem tItemClose = new ToolStripMenuItem("閉じる(&X)", null, delegate
             {
                 this.Close();
             });
+            file.DropDownItems.Add(tItemConfig);
             file.DropDownItems.Add(tItemClose);
             this.menuStrip1.Items.Add(file);
 
