@@ -74,7 +74,7 @@ namespace Ladybird.Tests
         }
 
         /// <summary>全銀の設定で画面を開き、2024 年 1 月を検索して全員を選ぶ</summary>
-        private void OpenAndSearch(string bankCode, string recordCr, string fileEof)
+        private void OpenAndSearch(string bankCode, string recordCr, string fileEof, string kokyakuNoSel = "0")
         {
             Data();
             ConfigData c = new ConfigData { KEY = "1", NAME = "全銀", SINGLE_SUMUP = "0", TARGET_ENV_COUNT = 1, ZENGIN_ENABLE = "1",
@@ -82,7 +82,7 @@ namespace Ladybird.Tests
                 KINYU_BANK_CODE = bankCode, KINYU_BANK_YOMI = "ﾄﾘﾋｷ", KINYU_BRANCH_CODE = "002", KINYU_BRANCH_YOMI = "ｼﾃﾝ",
                 KINYU_YOKIN_SYUMOKU = "1", KINYU_KOZA_NO = "7777777", KINYU_YUTYO_SAISYORI = bankCode == "9900" ? "1" : "0",
                 HIKIOTOSHI_MONTH = "1", HIKIOTOSHI_DAY = "27", HIKIOTOSHI_DAY_2ND = "10",
-                FORMAT_KOKYAKU_NO_SEL = "0", FORMAT_RECORD_CR = recordCr, FORMAT_FILE_EOF = fileEof };
+                FORMAT_KOKYAKU_NO_SEL = kokyakuNoSel, FORMAT_RECORD_CR = recordCr, FORMAT_FILE_EOF = fileEof };
             c.ENV_LIST = new List<ConfigData.Env> { new ConfigData.Env { NO = 1, SYSTEM_ID = "01", ENV_NAME = "ENV1", TARGET_FLG = 1, HYOJIJUN = 1 } };
             c.FONT_SIZE_LIST.Init();
             c.SERVICE_TITLE_LIST = new List<ConfigData.STitle>();
@@ -115,8 +115,8 @@ namespace Ladybird.Tests
             Assert.Empty(messages_);
             Assert.Equal(new[] {
                 "19101234567890" + "ｲﾀｸｼｬ".PadRight(40) + "0227" + "0005" + "ﾄﾘﾋｷ".PadRight(15) + "002" + "ｼﾃﾝ".PadRight(15) + "1" + "7777777" + "    " + "".PadRight(13),
-                "20005" + "ｷﾞﾝｺｳ".PadRight(15) + "001" + "ﾎﾝﾃﾝ".PadRight(15) + "    1" + "1234567" + "ﾔﾏﾀﾞ ﾀﾛｳ".PadRight(30) + "0000012000" + "0" + "00000000770000001001" + "0        ",
-                "20009" + "ｼﾝｷﾝ".PadRight(15) + "012" + "ｴｷﾏｴ".PadRight(15) + "    2" + "0007654" + "ｽｽﾞｷ ﾊﾅｺ".PadRight(30) + "0000000500" + "0" + "00000000770000001002" + "0        ",
+                "20005" + "ｷﾞﾝｺｳ".PadRight(15) + "001" + "ﾎﾝﾃﾝ".PadRight(15) + "    1" + "1234567" + "ﾔﾏﾀﾞ ﾀﾛｳ".PadRight(30) + "0000012000" + "0" + "00000000770000000001" + "0        ",
+                "20009" + "ｼﾝｷﾝ".PadRight(15) + "012" + "ｴｷﾏｴ".PadRight(15) + "    2" + "0007654" + "ｽｽﾞｷ ﾊﾅｺ".PadRight(30) + "0000000500" + "0" + "00000000770000000002" + "0        ",
                 "8" + "000002" + "000000012500" + "000000000000000000" + "000000000000000000" + "".PadRight(65),
                 "9" + "".PadRight(119),
                 "\x1A" }, rec);
@@ -126,14 +126,15 @@ namespace Ladybird.Tests
         [Fact]
         public void YuchoHeaderCarriesReDebitDateWithoutLineBreaksAndSaveStartsInRememberedFolder()
         {
-            OpenAndSearch("9900", "0", "0");
+            OpenAndSearch("9900", "0", "0", "1");
             DataAccess.SetSaveFolder("SAVE_FOLDER_PATH", dir_);
             byte[] file = MakeAndSave();
 
             Assert.Equal(600, file.Length);
-            // 引落日 2/27、口座番号は 6 桁、再振替日 3/10
+            // 引落日 2/27、口座番号は 6 桁、再振替日 3/10。顧客番号の下 10 桁は利用者の口座番号
             Assert.Equal("02279900", Sjis.GetString(file, 54, 8));
             Assert.Equal(" 777777" + "0310", Sjis.GetString(file, 96, 11));
+            Assert.Equal("00000000770001234567", Sjis.GetString(file, 211, 20));
         }
 
         [Fact]

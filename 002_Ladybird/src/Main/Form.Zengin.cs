@@ -58,11 +58,11 @@ namespace Ladybird.Main
                     DataSet ds = DataAccess.SearchZenginData(this.jpGGYYMMControl1.GetValue("yyyyMM"), r.Cells["csid"].Value.ToString(), this.workingEnvList_, true);
                     DataRow row = ds.Tables["risei"].Rows[0];
 
-                    // 顧客番号の下１０桁（0:CSID、1:利用者番号）
-                    string kokyakuNo = row["csid"].ToString();
+                    // 顧客番号の下１０桁（0:利用者番号、1:口座番号）
+                    string kokyakuNo = r.Cells["syspatid"].Value.ToString();
                     if (cfg.FORMAT_KOKYAKU_NO_SEL == "1")
                     {
-                        kokyakuNo = row["syspatid_max"].ToString();
+                        kokyakuNo = row["kouzano"].ToString();
                     }
                     kokyakuNo = kokyakuNo.PadLeft(10, '0');
 
