@@ -129,10 +129,17 @@ namespace Ladybird.Tests
         public void SearchListsUsersWithTotalsPeriodAndServiceKindThenBackReturnsToSearch()
         {
             RiseiData();
-            Open(Setting("1", "設定", "0", "01 ENV1"));
+            ConfigData c = Setting("1", "設定", "0", "01 ENV1");
+            c.SEIKYUU_PRINT_ISSUE_DATE = "1";
+            Open(c);
             Search(2024, 1);
 
             Assert.Empty(messages_);
+            // 発行年月日は印刷する設定なので入力でき、空欄で印刷にすると入力できない。引落年月日は印刷しない設定
+            Assert.True(C<Control>("jpGGYYMMDDControl1").Enabled);
+            Assert.False(C<Control>("jpGGYYMMDDRyousyubi").Enabled);
+            C<CheckBox>("checkBoxEmptyDate").Checked = true;
+            Assert.False(C<Control>("jpGGYYMMDDControl1").Enabled);
             Assert.False(Split.Panel1.Enabled);
             Assert.True(Split.Panel2.Enabled);
             Assert.Equal(new[] { "0001:山田太郎: 令和06年 1月 1日 ～  令和06年 1月31日:12000:医療",

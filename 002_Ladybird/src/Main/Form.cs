@@ -1097,8 +1097,11 @@ namespace Ladybird.Main
         /// <param name="e"></param>
         private void checkBoxEmptyDate_CheckedChanged(object sender, EventArgs e)
         {
-            // 空欄で印刷する場合は日付を入力させない
-            this.jpGGYYMMDDControl1.Enabled = this.checkBoxEmptyDate.Enabled && !this.checkBoxEmptyDate.Checked;
+            // 空欄で印刷する場合は日付を入力させない（検索中は一覧が無効なので、外したときの戻しは画面が有効な時だけ）
+            if (this.checkBoxEmptyDate.Checked || this.splitContainerMain.Panel2.Enabled)
+            {
+                this.jpGGYYMMDDControl1.Enabled = !this.checkBoxEmptyDate.Checked;
+            }
         }
 
         /// <summary>
@@ -1108,8 +1111,11 @@ namespace Ladybird.Main
         /// <param name="e"></param>
         private void checkBoxRyousyu_CheckedChanged(object sender, EventArgs e)
         {
-            // 空欄で印刷する場合は日付を入力させない
-            this.jpGGYYMMDDRyousyubi.Enabled = this.checkBoxRyousyuEmpty.Enabled && !this.checkBoxRyousyuEmpty.Checked;
+            // 空欄で印刷する場合は日付を入力させない（検索中は一覧が無効なので、外したときの戻しは画面が有効な時だけ）
+            if (this.checkBoxRyousyuEmpty.Checked || this.splitContainerMain.Panel2.Enabled)
+            {
+                this.jpGGYYMMDDRyousyubi.Enabled = !this.checkBoxRyousyuEmpty.Checked;
+            }
         }
 
         /// <summary>
