@@ -174,6 +174,18 @@ namespace Ladybird.Tests
         }
 
         [Fact]
+        public void ZenginKanaMustBeHalfWidth()
+        {
+            Create("全銀カナ", 0);
+            Find<CheckBox>("zenginEnable").Checked = true;
+            Find<ConfigTextBox>("itaku_Yomi").Value = "テントウムシ";
+            Click("buttonSave");
+            Assert.Equal(new[] { "委託者名カナは半角英数のみです。" }, messages_);
+            Assert.Equal("tabZenginKouza", Find<TabControl>("tabControl1").SelectedTab.Name);
+            Assert.Empty(DataAccess.GetConfigList());
+        }
+
+        [Fact]
         public void UpDownChangesSavedOrder()
         {
             Create("順序", 0, 1);

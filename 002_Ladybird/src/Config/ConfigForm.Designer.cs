@@ -472,7 +472,7 @@ namespace Ladybird.Config
             // 
             this.Seikyuusaki.Location = new System.Drawing.Point(8, 22);
             this.Seikyuusaki.Name = "Seikyuusaki";
-            this.Seikyuusaki.Size = new System.Drawing.Size(248, 63);
+            this.Seikyuusaki.Size = new System.Drawing.Size(400, 63);
             this.Seikyuusaki.TabIndex = 0;
             // 
             // label1
@@ -1359,6 +1359,7 @@ namespace Ladybird.Config
             // itaku_Yomi
             // 
             this.itaku_Yomi.Caption = "委託者名カナ";
+            this.itaku_Yomi.ImeMode = System.Windows.Forms.ImeMode.KatakanaHalf;
             this.itaku_Yomi.Location = new System.Drawing.Point(8, 82);
             this.itaku_Yomi.Name = "itaku_Yomi";
             this.itaku_Yomi.Size = new System.Drawing.Size(394, 24);
@@ -1408,6 +1409,7 @@ namespace Ladybird.Config
             // kinyu_bank_Yomi
             // 
             this.kinyu_bank_Yomi.Caption = "金融機関名カナ";
+            this.kinyu_bank_Yomi.ImeMode = System.Windows.Forms.ImeMode.KatakanaHalf;
             this.kinyu_bank_Yomi.Location = new System.Drawing.Point(8, 82);
             this.kinyu_bank_Yomi.Name = "kinyu_bank_Yomi";
             this.kinyu_bank_Yomi.Size = new System.Drawing.Size(388, 24);
@@ -1432,6 +1434,7 @@ namespace Ladybird.Config
             // kinyu_branch_Yomi
             // 
             this.kinyu_branch_Yomi.Caption = "支店名カナ";
+            this.kinyu_branch_Yomi.ImeMode = System.Windows.Forms.ImeMode.KatakanaHalf;
             this.kinyu_branch_Yomi.Location = new System.Drawing.Point(8, 172);
             this.kinyu_branch_Yomi.Name = "kinyu_branch_Yomi";
             this.kinyu_branch_Yomi.Size = new System.Drawing.Size(388, 24);
