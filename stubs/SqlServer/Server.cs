@@ -36,7 +36,6 @@ namespace SqlServer
             folder_ = dataFolder;
             Directory.CreateDirectory(folder_);
             listener_ = new TcpListener(IPAddress.Loopback, port);
-            listener_.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             listener_.Start();
             new Thread(() =>
             {
