@@ -15,7 +15,7 @@ namespace Ladybird.Tests
     [Collection("SqlServer")]
     public class ConfigFormTests : IDisposable
     {
-        private readonly ConfigForm form_;
+        private ConfigForm form_;
         private readonly Timer timer_ = new Timer { Interval = 50 };
         private readonly Queue<DialogResult> answers_ = new Queue<DialogResult>();
         private readonly List<string> messages_ = new List<string>();
@@ -34,7 +34,14 @@ namespace Ladybird.Tests
                 }
             };
             timer_.Start();
-            form_ = new ConfigForm("", false);
+            Open("");
+        }
+
+        /// <summary>メイン画面と同じく、key の設定を選んで設定画面を開く</summary>
+        private void Open(string key)
+        {
+            form_?.Dispose();
+            form_ = new ConfigForm(key, false);
             form_.Show();
         }
 
@@ -67,12 +74,31 @@ namespace Ladybird.Tests
             Grid(grid).Rows[row].Selected = true;
         }
 
+        /// <summary>
+        /// 対象システムの行のチェックボックスをマウスでクリックする: セルに入って (編集開始)、内容をクリックし、
+        /// 一覧を離れた時と同じく確定する
+        /// </summary>
+        private void ClickTarget(int row)
+        {
+            DataGridView grid = Grid("dataGridViewEnvList");
+            grid.CurrentCell = grid.Rows[row].Cells["target_flg"];
+            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, row) });
+            grid.EndEdit();
+        }
+
+        /// <summary>対象システムの各行のチェックの表示 (セルの書式設定済みの値)</summary>
+        private object[] ShownTargets()
+        {
+            return Grid("dataGridViewEnvList").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["target_flg"].FormattedValue).ToArray();
+        }
+
         /// <summary>新規に設定名と対象環境 (行番号) を入れる</summary>
         private void Create(string name, params int[] envRows)
         {
             Click("buttonCreate");
             Find<ConfigTextBox>("ConfigName").Value = name;
-            foreach (int row in envRows) Grid("dataGridViewEnvList").Rows[row].Cells["target_flg"].Value = 1;
+            foreach (int row in envRows) ClickTarget(row);
         }
 
         private string[] ListNames()
@@ -161,7 +187,7 @@ namespace Ladybird.Tests
             Assert.Contains("設定名:\t全銀A", messages_.Last());
             Assert.Single(DataAccess.GetConfigList());
 
-            Grid("dataGridViewEnvList").Rows[0].Cells["target_flg"].Value = 0;
+            ClickTarget(0);   // 外す
             Click("buttonSave", DialogResult.Yes);
             Assert.Equal(2, DataAccess.GetConfigList().Count);
 
@@ -186,9 +212,40 @@ namespace Ladybird.Tests
         }
 
         [Fact]
+        public void OpensOnStoredSettingWithItsTicksAndButtons()
+        {
+            Create("一つ目", 1);
+            Click("buttonSave");
+            Create("二つ目", 0);
+            Click("buttonSave");
+            string key = DataAccess.GetConfigList().Single(c => c.NAME == "一つ目").KEY;
+            string[] buttons = { "buttonEdit", "buttonDelete", "buttonCopy" };
+
+            // メイン画面で選んでいた設定で開くと、その設定が選ばれて表示され、訂正・削除・コピーができる
+            Open(key);
+            DataGridView list = Grid("dataGridViewConfigList");
+            Assert.Equal(key, list.SelectedRows.Cast<DataGridViewRow>().Single().Cells["key"].Value);
+            Assert.Equal("一つ目", Find<ConfigTextBox>("ConfigName").Value);
+            Assert.True(buttons.All(b => Find<Button>(b).Enabled));
+            Assert.Equal(new object[] { false, true }, ShownTargets());
+
+            // 行をクリックする (現在セルが移る) と、その行の設定が表示される
+            list.CurrentCell = list.Rows[ListNames().ToList().IndexOf("二つ目")].Cells["name"];
+            Assert.Equal("二つ目", Find<ConfigTextBox>("ConfigName").Value);
+            Assert.True(buttons.All(b => Find<Button>(b).Enabled));
+            Assert.Equal(new object[] { true, false }, ShownTargets());
+
+            Click("buttonEdit");
+            Assert.Equal(new object[] { true, false }, ShownTargets());
+            Click("buttonBack");
+            Click("buttonCopy");
+            Assert.Equal(new object[] { true, false }, ShownTargets());
+        }
+
+        [Fact]
         public void UpDownChangesSavedOrder()
         {
-            Create("順序", 0, 1);
+            Create("順序", 1);
             Select("dataGridViewEnvList", 0);
             Click("buttonUp");   // 先頭ではそのまま
             Select("dataGridViewEnvList", 1);
@@ -196,14 +253,17 @@ namespace Ladybird.Tests
             Assert.True(Grid("dataGridViewEnvList").Rows[0].Selected);
             Click("buttonSave");
             string key = DataAccess.GetConfigList().Single().KEY;
-            Assert.Equal(new[] { "12 ENV2 1", "01 ENV1 2" }, DataAccess.GetConfig(key).ENV_LIST.Select(e => e.SYSTEM_ID + " " + e.ENV_NAME + " " + e.HYOJIJUN));
+            Assert.Equal(new[] { "12 ENV2 1 1", "01 ENV1 2 0" }, DataAccess.GetConfig(key).ENV_LIST.Select(e => e.SYSTEM_ID + " " + e.ENV_NAME + " " + e.HYOJIJUN + " " + e.TARGET_FLG));
 
+            // 訂正で行をクリックして (チェックボックスのセルを出る) ▼: チェックは行と一緒に動く
             Click("buttonEdit");
-            Assert.Equal("ENV2", Grid("dataGridViewEnvList").Rows[0].Cells["env_name"].Value);
-            Select("dataGridViewEnvList", 0);
+            DataGridView grid = Grid("dataGridViewEnvList");
+            Assert.Equal("ENV2", grid.Rows[0].Cells["env_name"].Value);
+            grid.CurrentCell = grid.Rows[0].Cells["env_name"];
             Click("buttonDown");
+            Assert.Equal(new object[] { false, true }, ShownTargets());
             Click("buttonSave");
-            Assert.Equal(new[] { "01 ENV1 1", "12 ENV2 2" }, DataAccess.GetConfig(key).ENV_LIST.Select(e => e.SYSTEM_ID + " " + e.ENV_NAME + " " + e.HYOJIJUN));
+            Assert.Equal(new[] { "01 ENV1 1 0", "12 ENV2 2 1" }, DataAccess.GetConfig(key).ENV_LIST.Select(e => e.SYSTEM_ID + " " + e.ENV_NAME + " " + e.HYOJIJUN + " " + e.TARGET_FLG));
         }
 
         [Fact]
