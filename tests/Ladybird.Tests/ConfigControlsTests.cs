@@ -51,6 +51,30 @@ namespace Ladybird.Tests
                 form.ValidateChildren();
                 Assert.Equal("0000000042", no.Value);
                 ((IInput)no).InvokeCheckEvent();
+
+                // 数字のみで右を埋める欄は、埋めたスペースがあっても数字として通る
+                ConfigTextBox padded = OnForm(form, new ConfigTextBox { Caption = "番号:", MaxByte = 10, numInput = true, textPadRight = true });
+                padded.Value = "123";
+                ((IInput)padded).InvokeCheckEvent();
+            }
+        }
+
+        [Fact]
+        public void FocusHighlightGivesBackTheColourSetAfterConstruction()
+        {
+            using (Form form = new Form())
+            {
+                CustomRadioButton radio = OnForm(form, new CustomRadioButton { BackColor = System.Drawing.Color.White });
+                CustomCheckBox check = OnForm(form, new CustomCheckBox { BackColor = System.Drawing.Color.White });
+                TextBox other = OnForm(form, new TextBox());
+                form.Show();
+                foreach (Control c in new Control[] { radio, check })
+                {
+                    c.Focus();
+                    Assert.Equal(System.Drawing.Color.Yellow, c.BackColor);
+                    other.Focus();
+                    Assert.Equal(System.Drawing.Color.White, c.BackColor);
+                }
             }
         }
 

@@ -48,5 +48,16 @@ namespace Ladybird.Tests
             Assert.Equal("SHRTNURSEDB_1", env.GetDBInfo("SHRTNURSEDB").DATABASE_NAME);
             Assert.Null(env.GetDBInfo("COSMOSDB"));
         }
+
+        [Fact]
+        public void ConnectionStringKeepsPasswordWithSemicolonAndQuote()
+        {
+            using (System.Data.SqlClient.SqlConnection conn = GarleLix.Data.ConnectionFactory.CreateConnection(
+                new GarleLix.Data.ConnectionInfo("127.0.0.1,14330", "PATIENTDB", "sa", "pa;ss'w\"d")))
+            {
+                System.Data.SqlClient.SqlConnectionStringBuilder b = new System.Data.SqlClient.SqlConnectionStringBuilder(conn.ConnectionString);
+                Assert.Equal(new[] { "127.0.0.1,14330", "PATIENTDB", "sa", "pa;ss'w\"d" }, new[] { b.DataSource, b.InitialCatalog, b.UserID, b.Password });
+            }
+        }
     }
 }

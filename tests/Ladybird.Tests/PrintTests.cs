@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -152,8 +153,13 @@ namespace Ladybird.Tests
             Assert.Equal(new[] { "請求書（控）", "控えです" }, new[] { windows[1].ds_.DT_Main[0].タイトル, windows[1].ds_.DT_Main[0].枠外コメント });
             Assert.Contains("タイトル: 請求書（控）", Viewer(windows[1]));
 
-            // ▶ で次の利用者、全印刷は一覧の全員の原本 (控の窓なら控)
+            // ▶ で次の利用者 (前のレポートは閉じる)、全印刷は一覧の全員の原本 (控の窓なら控)
+            Control viewer = windows[0].Controls.Find("crystalReportViewer1", true).Single();
+            System.ComponentModel.Component shown = (System.ComponentModel.Component)viewer.GetType().GetProperty("ReportSource").GetValue(viewer);
+            bool closed = false;
+            shown.Disposed += (s, e) => closed = true;
             ((Button)windows[0].Controls.Find("buttonNext", true).Single()).PerformClick();
+            Assert.True(closed);
             Assert.Equal("令和06年 1月分  鈴木花子", windows[0].Text);
             Assert.Equal("  2/  2", windows[0].Controls.Find("labelCnt", true).Single().Text);
             Assert.Contains("サービス内容: \u3000品目30", Viewer(windows[0]));
@@ -171,6 +177,13 @@ namespace Ladybird.Tests
 
             Assert.Equal(new[] { "|印刷を開始します。よろしいですか？", "|印刷が完了しました" }, messages_);
             Assert.Equal(new[] { "利用者名: 山田太郎" }, printed.Split('\n').Where(l => l.StartsWith("利用者名:")).Select(l => l.TrimEnd()));
+
+            // 帳票が開けない時はエラーだけを出し、完了とは言わない
+            messages_.Clear();
+            File.Delete(Path.Combine(TestApp.Dir, "Report", "Report_Riyouryou.rpt"));
+            C<Button>("buttonPrint").PerformClick();
+            Assert.Equal(2, messages_.Count);
+            Assert.StartsWith("印刷エラー|印刷中にエラーが発生しました", messages_[1]);
         }
 
         [Fact]
@@ -210,6 +223,15 @@ namespace Ladybird.Tests
             Assert.StartsWith("データベースエラー|印刷データ取得中にエラーが発生しました", messages_[0]);
             Assert.Empty(Previews());
         }
+        [Fact]
+        public void ReceiptDataOfUserWithoutReceiptRowsIsEmpty()
+        {
+            Data();
+            DataSet ds = Ladybird.Main.DataAccess.GetRyousyuuData("202401", "U1", "1", GarleLix.EnvManager.WorkableEnvList.Where(e => e.ENV_NAME == "ENV1").ToList());
+            Assert.Equal(0, ds.Tables["detail"].Rows.Count);
+            Assert.Equal(0, ds.Tables["detail_item"].Rows.Count);
+        }
+
         [Fact]
         public void SettingScreenPreviewsSampleWithTheSettingBeingEdited()
         {

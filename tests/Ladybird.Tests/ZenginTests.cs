@@ -74,7 +74,7 @@ namespace Ladybird.Tests
         }
 
         /// <summary>全銀の設定で画面を開き、2024 年 1 月を検索して全員を選ぶ</summary>
-        private void OpenAndSearch(string bankCode, string recordCr, string fileEof, string kokyakuNoSel = "0")
+        private void OpenAndSearch(string bankCode, string recordCr, string fileEof, string kokyakuNoSel = "0", bool withEnv2 = false)
         {
             Data();
             ConfigData c = new ConfigData { KEY = "1", NAME = "全銀", SINGLE_SUMUP = "0", TARGET_ENV_COUNT = 1, ZENGIN_ENABLE = "1",
@@ -84,6 +84,8 @@ namespace Ladybird.Tests
                 HIKIOTOSHI_MONTH = "1", HIKIOTOSHI_DAY = "27", HIKIOTOSHI_DAY_2ND = "10",
                 FORMAT_KOKYAKU_NO_SEL = kokyakuNoSel, FORMAT_RECORD_CR = recordCr, FORMAT_FILE_EOF = fileEof };
             c.ENV_LIST = new List<ConfigData.Env> { new ConfigData.Env { NO = 1, SYSTEM_ID = "01", ENV_NAME = "ENV1", TARGET_FLG = 1, HYOJIJUN = 1 } };
+            if (withEnv2) c.ENV_LIST.Add(new ConfigData.Env { NO = 2, SYSTEM_ID = "12", ENV_NAME = "ENV2", TARGET_FLG = 1, HYOJIJUN = 2 });
+            c.TARGET_ENV_COUNT = c.ENV_LIST.Count;
             c.FONT_SIZE_LIST.Init();
             c.SERVICE_TITLE_LIST = new List<ConfigData.STitle>();
             DataAccess.SetConfig(c);
@@ -121,6 +123,57 @@ namespace Ladybird.Tests
                 "9" + "".PadRight(119),
                 "\x1A" }, rec);
             Assert.Equal(dir_, DataAccess.GetSaveFolder("SAVE_FOLDER_PATH"));
+        }
+
+        [Fact]
+        public void CrlfFileReadsBackEveryRecordAndABlankTrailerFieldKeepsItsWidth()
+        {
+            string trailer = "8" + "000002" + "000000012500" + "000000" + new string('\0', 12) + "000000" + "000000000000" + "".PadRight(65);
+            string path = Path.Combine(dir_, "read.txt");
+            File.WriteAllBytes(path, Sjis.GetBytes(string.Join("\r\n", new[] {
+                "19101234567890" + "ｲﾀｸｼｬ".PadRight(40) + "0227" + "0005" + "ﾄﾘﾋｷ".PadRight(15) + "002" + "ｼﾃﾝ".PadRight(15) + "1" + "7777777" + "    " + "".PadRight(13),
+                "20005" + "ｷﾞﾝｺｳ".PadRight(15) + "001" + "ﾎﾝﾃﾝ".PadRight(15) + "    1" + "1234567" + "ﾔﾏﾀﾞ ﾀﾛｳ".PadRight(30) + "0000012000" + "0" + "00000000770000000001" + "0        ",
+                "20009" + "ｼﾝｷﾝ".PadRight(15) + "012" + "ｴｷﾏｴ".PadRight(15) + "    2" + "0007654" + "ｽｽﾞｷ ﾊﾅｺ".PadRight(30) + "0000000500" + "0" + "00000000770000000002" + "0        ",
+                trailer, "9" + "".PadRight(119), "" })));
+            Ladybird.Main.ZenginFormat zengin = new Ladybird.Main.ZenginFormat();
+
+            Assert.Equal(0, zengin.LoadFromFile(path));
+            Assert.Equal(2, zengin.FormatCrType);
+            Assert.Equal(new[] { "ﾔﾏﾀﾞ ﾀﾛｳ", "ｽｽﾞｷ ﾊﾅｺ" }, zengin.DataList.Select(d => d.YokinsyaMei.Trim()));
+            Assert.Equal("000000012500", zengin.Trailer.GoukeiKingaku);
+            // 振替済金額が空でも、その後の項目は元の位置に書かれる
+            Assert.Equal(Sjis.GetBytes(trailer + "\r\n"), zengin.Trailer.GetByteData(2));
+            Assert.Empty(messages_);
+        }
+
+        [Fact]
+        public void NameLongerThanItsFieldStopsTheSave()
+        {
+            OpenAndSearch("0005", "1", "0");
+            SqlServerFixture.Exec("PATIENTDB", "update patkinyuu set yomi = 'ｶﾌﾞｼｷｶﾞｲｼｬ ﾔﾏﾀﾞｼｮｳｼﾞ ﾀﾞｲﾋｮｳ ﾔﾏﾀﾞ ﾀﾛｳ' where csid = '1001'");
+            saveAs_ = dir_;
+            C<Button>("buttonZenginMake").PerformClick();
+            C<Button>("buttonZenginSave").PerformClick();
+
+            // 書けない項目の値と例外を出し、保存は失敗として扱う (フォルダを覚えない)
+            Assert.Equal(new[] { "確認", "エラー" }, messages_.Select(m => m.Split('|')[0]));
+            Assert.NotEqual(dir_, DataAccess.GetSaveFolder("SAVE_FOLDER_PATH"));
+        }
+
+        [Fact]
+        public void EqualTotalsInTwoEnvironmentsAreBothDebited()
+        {
+            SqlServerFixture.Exec("RISEIDB2", "insert into risei (csid, seidate, seino, seipage, sdate, edate, service_id, systemid, sougoukei) values "
+                + "('1002', '20240131', '7', '00', '20240105', '20240120', '16', '12', 500)");
+            SqlServerFixture.Exec("PATIENTDB", "insert into patmanage values ('1002', '12', 'NW02', '0002')");
+            OpenAndSearch("0005", "1", "0", "0", true);
+            Assert.Equal("1000", C<DataGridView>("dataGridViewPrintList").Rows[1].Cells["sougoukei"].Value.ToString());
+
+            saveAs_ = dir_;
+            string[] rec = Sjis.GetString(MakeAndSave()).Split(new[] { "\r\n" }, StringSplitOptions.None);
+            Assert.Equal("0000001000", rec[2].Substring(80, 10));
+            Assert.Equal("8" + "000002" + "000000013000", rec[3].Substring(0, 19));
+            Assert.Empty(messages_);
         }
 
         [Fact]

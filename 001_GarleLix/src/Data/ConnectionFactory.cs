@@ -7,11 +7,6 @@ namespace GarleLix.Data
     /// </summary>
     public class ConnectionFactory
     {
-        /// <summary>
-        /// Placeholder {4} is the connect timeout in seconds, taken from settings (default 30).
-        /// </summary>
-        private const string CONNECTION_STR_FORMAT_SQL_SERVER = "Data Source={0};Initial Catalog={1};User ID={2};Password={3};Connect Timeout={4};";
-
         private ConnectionFactory()
         {
         }
@@ -33,8 +28,16 @@ namespace GarleLix.Data
         {
             SqlConnection conn = new SqlConnection();
             // For example, ("SV\INST", "DB", "u", "p", 30) gives "Data Source=SV\INST;Initial
-            // Catalog=DB;User ID=u;Password=p;Connect Timeout=30;".
-            conn.ConnectionString = string.Format(CONNECTION_STR_FORMAT_SQL_SERVER, serverName, dataBaseName, userID, password, Properties.Settings.Default.ConnectionTimeout);
+            // Catalog=DB;User ID=u;Password=p;Connect Timeout=30". The builder quotes a value
+            // that holds a semicolon or a quote. The connect timeout in seconds is taken from
+            // settings (default 30).
+            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder();
+            builder.DataSource = serverName;
+            builder.InitialCatalog = dataBaseName;
+            builder.UserID = userID;
+            builder.Password = password;
+            builder.ConnectTimeout = Properties.Settings.Default.ConnectionTimeout;
+            conn.ConnectionString = builder.ConnectionString;
             // The connection is returned unopened. The caller opens and disposes it.
             return conn;
         }

@@ -842,13 +842,14 @@ namespace Ladybird.Config
             this.format_kokyaku_no_sel.Value = config.FORMAT_KOKYAKU_NO_SEL;
             this.format_record_cr.Value = config.FORMAT_RECORD_CR;
             this.format_file_eof.Value = config.FORMAT_FILE_EOF;
-            // This runs after all direct-debit values are loaded, because its second-debit-day
-            // rule reads the bank code and the re-processing flag.
-            this.onZenginEnableCheckChanged(this.zenginEnable, new System.EventArgs());
             // This must come after the bank code and the re-processing flag are set. A non-YUTYO
             // bank code resets the loaded flag to "0". The sender argument is not used by the
             // handler.
             this.onKinyuBankCodeTextChanged(this.kinyu_branch_code, new System.EventArgs());
+            // This runs last, after all direct-debit values are loaded, because its second-debit-day
+            // rule reads the bank code and the re-processing flag, and a disabled feature must
+            // leave the second debit day optional.
+            this.onZenginEnableCheckChanged(this.zenginEnable, new System.EventArgs());
         }
 
         private void buttonCreate_Click(object sender, System.EventArgs e)

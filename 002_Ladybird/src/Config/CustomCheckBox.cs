@@ -40,8 +40,8 @@ namespace Ladybird.Config
             set { assistPosition_ = value; }
         }
         /// <summary>
-        /// The background colour captured at construction. OnLeave restores this value, so a
-        /// BackColor set later by the designer or by code is lost after the first focus.
+        /// The background colour captured in OnEnter, before the highlight. OnLeave restores this
+        /// value, so a BackColor set by the designer or by code is kept.
         /// </summary>
         private Color defaultBackColor_;
 
@@ -179,6 +179,7 @@ namespace Ladybird.Config
             {
                 assistPosition_.SetCurentAssist();
             }
+            defaultBackColor_ = this.BackColor;
             this.BackColor = Color.Yellow;
         }
         /// <summary>

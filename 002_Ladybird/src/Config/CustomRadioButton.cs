@@ -38,8 +38,7 @@ namespace Ladybird.Config
 			// Windows フォーム デザイナ サポートに必要です。
 			//
 			InitializeComponent();
-			// Stores the designer-set colour so that leaving the button can undo the focus
-			// highlight.
+			// The colour is taken again in OnEnter, after the designer or code has set it.
 			defaultBackColor_ = this.BackColor;
 		}
 
@@ -60,6 +59,8 @@ namespace Ladybird.Config
 			{
 				assistPosition_.SetCurentAssist();
 			}
+			// Leaving the button restores the colour it had before this highlight.
+			defaultBackColor_ = this.BackColor;
 			this.BackColor = Color.Yellow;
 		}
 

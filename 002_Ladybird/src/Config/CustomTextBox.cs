@@ -72,9 +72,8 @@ namespace Ladybird.Config
 				if (numInput && this.Text.Trim().Length > 0)
 				{
 					regex = new Regex(@"^[0-9]+$");
-					// The check runs on Value, so with right padding the trailing spaces make the
-					// digit pattern fail.
-					if (!regex.IsMatch(this.Value))
+					// The check runs on Value without the right padding, so padded digits pass.
+					if (!regex.IsMatch(this.Value.TrimEnd()))
 					{
 						throw new InputControlException
 							(this, this.Parent, title + "は半角数字のみです。");

@@ -1790,7 +1790,7 @@ namespace Ladybird.Config
             string backupFile = string.Format("configdb_{0}.bak",date.ToString("yyyyMMddHHmmssfff"));
             backupFile = orgFile.Replace("configdb.db", backupFile);
 
-            if (Path.IsPathRooted(appPath))
+            if (Path.IsPathRooted(backupFile))
             {
                 destFile = backupFile;
             }
@@ -1802,11 +1802,12 @@ namespace Ladybird.Config
             //既存のファイルと同じ名前だった場合は見つからなくなるまで繰り返し
             while (File.Exists(destFile))
             {
+                date = System.DateTime.Now;
                 //バックアップファイル名生成
                 backupFile = string.Format("configdb_{0}.bak", date.ToString("yyyyMMddHHmmssfff"));
                 backupFile = orgFile.Replace("configdb.db", backupFile);
 
-                destFile = appPath + "\\" + backupFile;
+                destFile = Path.IsPathRooted(backupFile) ? backupFile : appPath + "\\" + backupFile;
             }
 
             try

@@ -58,12 +58,14 @@ namespace Ladybird.Config
     public class nextServiceTypeClass : List<nextSerivceTypeItemClass>
     {
         /// <summary>
-        /// Fills the default list used the first time, when no file exists yet. Items are appended
-        /// without clearing, so calling this on a non-empty list adds a second copy of every entry.
+        /// Fills the default list used the first time, when no file exists yet. The list is
+        /// cleared first, so calling this on a non-empty list does not add a second copy.
         /// </summary>
         private void init()
         {
             nextSerivceTypeItemClass serviceTypeItem;
+
+            this.Clear();
 
             // Entries are grouped by facility ID. The same service type code can appear under
             // several facilities, such as "16" under "01" and "07", or "70" under "02" and "25". A
@@ -375,14 +377,15 @@ namespace Ladybird.Config
             XmlSerializer serializer =
                 new XmlSerializer(typeof(nextSerivceTypeItemClass[]));
 
-            FileStream fs = new FileStream(GetFileName(), FileMode.Open);
+            using (FileStream fs = new FileStream(GetFileName(), FileMode.Open))
+            {
+                nextSerivceTypeItemClass[] items =
+                    (nextSerivceTypeItemClass[])serializer.Deserialize(fs);
 
-            nextSerivceTypeItemClass[] items =
-                (nextSerivceTypeItemClass[])serializer.Deserialize(fs);
+                this.AddRange(items);
 
-            this.AddRange(items);
-
-            fs.Close();
+                fs.Close();
+            }
         }
 
         private void _deleteToFile()

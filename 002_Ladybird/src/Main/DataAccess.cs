@@ -914,13 +914,13 @@ namespace Ladybird.Main
                 }
             }, EnvManager.ConnInfoControlDB);
 
-            // The split point depends only on the first detail row. The detail table must hold at
-            // least one row, or this indexing throws before any items are read.
+            // The split point depends only on the first detail row. With no detail rows, the
+            // split is 15.
             int j_max = 0;
             // Service "00" gives a split at item 10, and any other service gives a split at item
             // 15. Items up to the split get sort prefix '0'. Later items get '1', so they sort
             // after every earlier-group item of the same record.
-            if (ds.Tables["detail"].Rows[0]["serviceid"].ToString() == "00")
+            if (ds.Tables["detail"].Rows.Count > 0 && ds.Tables["detail"].Rows[0]["serviceid"].ToString() == "00")
             {
                 j_max = 10;
             }
@@ -1051,6 +1051,9 @@ namespace Ladybird.Main
             {
                 DataTable dt = new DataTable();
 
+                kobetsudb = "";
+                kobetsudb2 = "";
+                kobetsudb3 = "";
                 if (envList[i].GetDBInfo(FlowersNEXT.GetKobetsuDatasourceName(envList[i].SYSTEM_ID)[0]) != null)
                 {
                     kobetsudb = envList[i].GetDBInfo(FlowersNEXT.GetKobetsuDatasourceName(envList[i].SYSTEM_ID)[0]).DATABASE_NAME;
@@ -1220,10 +1223,9 @@ namespace Ladybird.Main
 
                 if (i > 0)
                 {
-                    // Plain "union" drops rows that are identical across environments before the
-                    // outer grouping. Equal per-environment totals for the same client and number
-                    // are therefore counted once.
-                    sbSQL.Append("         union ");
+                    // "union all" keeps rows that are identical across environments, so equal
+                    // per-environment totals for the same client and number are each counted.
+                    sbSQL.Append("         union all ");
                 }
 
                 sbSQL.Append("         select ");
@@ -1355,7 +1357,7 @@ namespace Ladybird.Main
 
                 if (i > 0)
                 {
-                    sbSQL.Append("         union ");
+                    sbSQL.Append("         union all ");
                 }
 
                 sbSQL.Append("         select ");

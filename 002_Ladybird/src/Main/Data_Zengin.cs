@@ -602,6 +602,8 @@ namespace Ladybird.Main
                 string strMassage;
                 strMassage = tmpErr + Environment.NewLine + Environment.NewLine + ex.ToString() + " " + ex.StackTrace.ToString();
                 System.Windows.Forms.MessageBox.Show(strMassage, "確認", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                // Rethrown, so the partly written record is never saved.
+                throw;
             }
             return buffer;
         }
@@ -900,7 +902,7 @@ namespace Ladybird.Main
                 {
                     ItemIndex += ITEM_04_LENGTH;
                 }
-                if (FurikaeZumiKensuu_ != null && FurikaeZumiKensuu_ != "")
+                if (FurikaeZumiKingaku_ != null && FurikaeZumiKingaku_ != "")
                 {
                     tmpErr = FurikaeZumiKingaku_;
                     tmpBuffer = SjisEnc.GetBytes(FurikaeZumiKingaku_);

@@ -494,6 +494,7 @@ namespace Ladybird.Main
                         // code_name.
                         foreach (Config.ConfigData.STitle st in cfg.SERVICE_TITLE_LIST)
                         {
+                            snm = "";
                             foreach (Config.ConfigData.Env env in cfg.ENV_LIST)
                             {
                                 if (st.NO == env.NO)
@@ -630,6 +631,7 @@ namespace Ladybird.Main
                         string snm = "";
                         foreach (Config.ConfigData.STitle st in cfg.SERVICE_TITLE_LIST)
                         {
+                            snm = "";
                             foreach (Config.ConfigData.Env env in cfg.ENV_LIST)
                             {
                                 if (st.NO == env.NO)
@@ -751,6 +753,7 @@ namespace Ladybird.Main
                             snm = "";
                             foreach (Config.ConfigData.STitle st in cfg.SERVICE_TITLE_LIST)
                             {
+                                snm = "";
                                 foreach (Config.ConfigData.Env env in cfg.ENV_LIST)
                                 {
                                     if (st.NO == env.NO)

@@ -99,6 +99,7 @@ namespace Ladybird.Main
                 progressDialog.ProgressValue = 0;
                 progressDialog.Show();
             }
+            bool printError = false;
             try
             {
                 switch (kb)
@@ -163,6 +164,7 @@ namespace Ladybird.Main
             }
             catch (Exception exc)
             {
+                printError = true;
                 System.Windows.Forms.MessageBox.Show("印刷中にエラーが発生しました" + System.Environment.NewLine +
                     System.Environment.NewLine + "[エラー詳細]" +
                     System.Environment.NewLine + exc.Message, "印刷エラー",
@@ -175,8 +177,9 @@ namespace Ladybird.Main
             }
             if (print == 0)
             {
-                // After an abort, the completion message and the status change are skipped.
-                if (!progressDialog.IsAbort)
+                // After an abort or an error, the completion message and the status change are
+                // skipped.
+                if (!progressDialog.IsAbort && !printError)
                 {
                     System.Windows.Forms.MessageBox.Show("印刷が完了しました", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     SeikyuDispStatus(enumSeikyuStatus_.SEIKYU_STATUS_PRINT);

@@ -152,6 +152,7 @@ namespace Ladybird.Main
                 cr.Load(Ladybird.Properties.Settings.Default.Path_ZenginReportFile);
                 cr.SetDataSource(ds);
                 cr.PrintToPrinter(1, true, 1, 0);
+                cr.Dispose();
             }
             catch (Exception exc)
             {

@@ -342,15 +342,13 @@ namespace Ladybird.Main
             if (result >= 0)
             {
                 this.FormatCrType = 0;
-                // This test is followed by a second, independent test. CR LF also satisfies
-                // cr[0]==0x0D, so the second test overrides this one and the type ends up as 1,
-                // not 2.
+                // CR LF is tested first, so a lone CR or LF is type 1 and CR LF is type 2.
                 if (cr[0] == 0x0D && cr[1] == 0x0A)
                 {
                     this.FormatCrType = 2;
                     this.FormatCr = true;
                 }
-                if (cr[0] == 0x0A || cr[0] == 0x0D)
+                else if (cr[0] == 0x0A || cr[0] == 0x0D)
                 {
                     this.FormatCrType = 1;
                     this.FormatCr = true;

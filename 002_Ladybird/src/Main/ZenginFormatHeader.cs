@@ -532,9 +532,10 @@ namespace Ladybird.Main
             catch (Exception e)
             {
                 // Any exception, such as fields overrunning the buffer, is shown in a message box
-                // and not rethrown. The caller still gets the partly written buffer.
+                // and rethrown, so the partly written buffer is never saved.
                 string s = testData + Environment.NewLine + e.ToString() + " " + e.StackTrace.ToString();
                 System.Windows.Forms.MessageBox.Show(s, "確認", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                throw;
             }
             return buffer;
         }

@@ -77,6 +77,7 @@ namespace Ladybird.Print
             ReportDocument cr = getReportDoc();
 
             cr.PrintToPrinter(1, true, 1, 0);
+            cr.Dispose();
         }
 
         /// <summary>
@@ -85,7 +86,13 @@ namespace Ladybird.Print
         public void Preview()
         {
 
+            // 前に表示していたレポートは閉じる
+            ReportDocument before = crystalReportViewer1.ReportSource as ReportDocument;
             crystalReportViewer1.ReportSource = getReportDoc();
+            if (before != null)
+            {
+                before.Dispose();
+            }
             crystalReportViewer1.Zoom(Properties.Settings.Default.PreviewZoom);
 
             if (selectedRiyousyaList_ != null)
@@ -508,6 +515,7 @@ namespace Ladybird.Print
 
             // フォントの埋め込み
             fo.ApplyFont(font);
+            font.Dispose();
 
             return fo;
         }
