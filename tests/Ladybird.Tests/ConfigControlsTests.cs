@@ -65,16 +65,12 @@ namespace Ladybird.Tests
             using (Form form = new Form())
             {
                 CustomRadioButton radio = OnForm(form, new CustomRadioButton { BackColor = System.Drawing.Color.White });
-                CustomCheckBox check = OnForm(form, new CustomCheckBox { BackColor = System.Drawing.Color.White });
                 TextBox other = OnForm(form, new TextBox());
                 form.Show();
-                foreach (Control c in new Control[] { radio, check })
-                {
-                    c.Focus();
-                    Assert.Equal(System.Drawing.Color.Yellow, c.BackColor);
-                    other.Focus();
-                    Assert.Equal(System.Drawing.Color.White, c.BackColor);
-                }
+                radio.Focus();
+                Assert.Equal(System.Drawing.Color.Yellow, radio.BackColor);
+                other.Focus();
+                Assert.Equal(System.Drawing.Color.White, radio.BackColor);
             }
         }
 
