@@ -99,6 +99,12 @@ namespace Ladybird.Tests
             Application.DoEvents();
         }
 
+        /// <summary>OpenAndSearch("0005", ...) の 2 人のファイルのヘッダとデータレコード</summary>
+        private static readonly string[] HeaderAndData = {
+            "19101234567890" + "ｲﾀｸｼｬ".PadRight(40) + "0227" + "0005" + "ﾄﾘﾋｷ".PadRight(15) + "002" + "ｼﾃﾝ".PadRight(15) + "1" + "7777777" + "    " + "".PadRight(13),
+            "20005" + "ｷﾞﾝｺｳ".PadRight(15) + "001" + "ﾎﾝﾃﾝ".PadRight(15) + "    1" + "1234567" + "ﾔﾏﾀﾞ ﾀﾛｳ".PadRight(30) + "0000012000" + "0" + "00000000770000000001" + "0        ",
+            "20009" + "ｼﾝｷﾝ".PadRight(15) + "012" + "ｴｷﾏｴ".PadRight(15) + "    2" + "0007654" + "ｽｽﾞｷ ﾊﾅｺ".PadRight(30) + "0000000500" + "0" + "00000000770000000002" + "0        " };
+
         /// <summary>ファイルイメージを作り、dir_ に保存して中身を返す</summary>
         private byte[] MakeAndSave()
         {
@@ -115,13 +121,10 @@ namespace Ladybird.Tests
             string[] rec = Sjis.GetString(MakeAndSave()).Split(new[] { "\r\n" }, StringSplitOptions.None);
 
             Assert.Empty(messages_);
-            Assert.Equal(new[] {
-                "19101234567890" + "ｲﾀｸｼｬ".PadRight(40) + "0227" + "0005" + "ﾄﾘﾋｷ".PadRight(15) + "002" + "ｼﾃﾝ".PadRight(15) + "1" + "7777777" + "    " + "".PadRight(13),
-                "20005" + "ｷﾞﾝｺｳ".PadRight(15) + "001" + "ﾎﾝﾃﾝ".PadRight(15) + "    1" + "1234567" + "ﾔﾏﾀﾞ ﾀﾛｳ".PadRight(30) + "0000012000" + "0" + "00000000770000000001" + "0        ",
-                "20009" + "ｼﾝｷﾝ".PadRight(15) + "012" + "ｴｷﾏｴ".PadRight(15) + "    2" + "0007654" + "ｽｽﾞｷ ﾊﾅｺ".PadRight(30) + "0000000500" + "0" + "00000000770000000002" + "0        ",
+            Assert.Equal(HeaderAndData.Concat(new[] {
                 "8" + "000002" + "000000012500" + "000000000000000000" + "000000000000000000" + "".PadRight(65),
                 "9" + "".PadRight(119),
-                "\x1A" }, rec);
+                "\x1A" }), rec);
             Assert.Equal(dir_, DataAccess.GetSaveFolder("SAVE_FOLDER_PATH"));
         }
 
@@ -130,11 +133,7 @@ namespace Ladybird.Tests
         {
             string trailer = "8" + "000002" + "000000012500" + "000000" + new string('\0', 12) + "000000" + "000000000000" + "".PadRight(65);
             string path = Path.Combine(dir_, "read.txt");
-            File.WriteAllBytes(path, Sjis.GetBytes(string.Join("\r\n", new[] {
-                "19101234567890" + "ｲﾀｸｼｬ".PadRight(40) + "0227" + "0005" + "ﾄﾘﾋｷ".PadRight(15) + "002" + "ｼﾃﾝ".PadRight(15) + "1" + "7777777" + "    " + "".PadRight(13),
-                "20005" + "ｷﾞﾝｺｳ".PadRight(15) + "001" + "ﾎﾝﾃﾝ".PadRight(15) + "    1" + "1234567" + "ﾔﾏﾀﾞ ﾀﾛｳ".PadRight(30) + "0000012000" + "0" + "00000000770000000001" + "0        ",
-                "20009" + "ｼﾝｷﾝ".PadRight(15) + "012" + "ｴｷﾏｴ".PadRight(15) + "    2" + "0007654" + "ｽｽﾞｷ ﾊﾅｺ".PadRight(30) + "0000000500" + "0" + "00000000770000000002" + "0        ",
-                trailer, "9" + "".PadRight(119), "" })));
+            File.WriteAllBytes(path, Sjis.GetBytes(string.Join("\r\n", HeaderAndData.Concat(new[] { trailer, "9" + "".PadRight(119), "" }))));
             Ladybird.Main.ZenginFormat zengin = new Ladybird.Main.ZenginFormat();
 
             Assert.Equal(0, zengin.LoadFromFile(path));
