@@ -79,7 +79,7 @@ namespace Ladybird.Tests
         {
             using (Form form = new Form())
             {
-                // kinyu_yokin_Syumoku: ConfigForm.2.cs と同じ組み方。未選択は "" で、必須なら保存時に未入力と判定される
+                // kinyu_yokin_Syumoku: ConfigForm.Initialize.cs と同じ組み方。未選択は "" で、必須なら保存時に未入力と判定される
                 ConfigComboBox syumoku = OnForm(form, new ConfigComboBox { Caption = "預金種目:", AllowBlank = false });
                 syumoku.ComboDisplayName = "NAME";
                 syumoku.ComboValueName = "ID";
