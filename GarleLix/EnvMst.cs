@@ -42,8 +42,7 @@ namespace GarleLix
 
         public DBInfo[] GetKobetsuDBInfo()
         {
-             DBInfo[] dbinfos = null ;
-             return dbinfos;
+             return null;
         }
 
         private List<DBInfo> dbInfoList_ = new List<DBInfo>();

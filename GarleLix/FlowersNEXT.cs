@@ -123,12 +123,10 @@ namespace GarleLix
         {
             // Returns null, not an empty list, for an unknown code, so callers must check for
             // null. The list is a new copy, so changing it leaves the table untouched.
-            string[] arrRes = null;
             List<string> lstRes = null;
             if (dService_.ContainsKey(sysID))
             {
-                arrRes = dService_[sysID];
-                lstRes = new List<string>(arrRes);
+                lstRes = new List<string>(dService_[sysID]);
             }
             return lstRes;
         }

@@ -90,8 +90,7 @@ namespace GarleLix
                 dd = " " + dd[1];
             }
 
-            string s = ggyy + mm + "月" + dd + "日";
-            return s;
+            return ggyy + mm + "月" + dd + "日";
         }
 
         public static string ConvertJpDateTime3(DateTime dt)
@@ -107,8 +106,7 @@ namespace GarleLix
             }
 
 
-            string s = ggyy + mm + "月";
-            return s;
+            return ggyy + mm + "月";
         }
 
         /* *********************                      *********************
@@ -147,10 +145,8 @@ namespace GarleLix
         /// </summary>
         public static void SetCurrentDirectory()
         {
-            string exePath = GetAppPath();
-
             //カレントディエクトリをEXE格納ディレクトリに設定
-            Directory.SetCurrentDirectory(exePath);
+            Directory.SetCurrentDirectory(GetAppPath());
 
         }
 
@@ -167,9 +163,7 @@ namespace GarleLix
         public static string GetAppPath()
         {
             // This is the entry assembly's folder, the running exe, not this library's folder.
-            Assembly m = System.Reflection.Assembly.GetEntryAssembly();
-            string filePath = m.Location;
-            return Path.GetDirectoryName(filePath);
+            return Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
         }
     }
 }

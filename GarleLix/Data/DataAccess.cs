@@ -19,9 +19,9 @@ namespace GarleLix.Data
         /// <summary>
         /// FLOWERS_CONTROLDBの環境マスタを取得する
         /// </summary>
-        /// <param name="connInfoConrtolDB">接続情報</param>
+        /// <param name="connInfoControlDB">接続情報</param>
         /// <returns>環境マスタ</returns>
-        public static DataTable GetENV_MST(ConnectionInfo connInfoConrtolDB)
+        public static DataTable GetENV_MST(ConnectionInfo connInfoControlDB)
         {
             DataTable dt = new DataTable("ENV_MST");
             // Execute opens the connection, runs the delegate and always closes it. The table is
@@ -39,7 +39,7 @@ namespace GarleLix.Data
                     }
                 }
                 return;
-            }, connInfoConrtolDB);
+            }, connInfoControlDB);
 
             return dt;
         }

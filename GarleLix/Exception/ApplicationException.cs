@@ -13,7 +13,7 @@ namespace GarleLix.Exception
         /// </summary>
         private string caption_ = "";
         private MessageBoxButtons button_;
-        private MessageBoxDefaultButton dafaultButton_;
+        private MessageBoxDefaultButton defaultButton_;
         private MessageBoxIcon icon_;
 
         /// <summary>
@@ -34,7 +34,7 @@ namespace GarleLix.Exception
             icon_ = icon;
             // The constructor takes icon before defaultButton, the same order MessageBox.Show
             // uses. Keep that order when passing the values on.
-            dafaultButton_ = defaultButton;
+            defaultButton_ = defaultButton;
         }
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace GarleLix.Exception
         /// </summary>
         public MessageBoxDefaultButton DefaultButton
         {
-            get { return dafaultButton_; }
+            get { return defaultButton_; }
         }
 
 
