@@ -43,11 +43,11 @@ namespace Ladybird.Main
         /// every listed user, and otherwise the selected grid rows are used. In preview, hikae 0
         /// shows both sheets, 1 only the original and 2 only the copy.
         /// </summary>
-        private void Print2(dPrint print, string csidArg, string seinoArg, bool preview, SelectedRiyousyaList lst, int hikae)
+        private void PrintCrystal(dPrint print, string csidArg, string seinoArg, bool preview, SelectedRiyousyaList lst, int hikae)
         {
             // Year and month of the selected period as yyyyMM. The data access call uses it to
             // pick the billing month.
-            string lastDay = this.jpGGYYMMControl1.GetValue("yyyyMM");	//指定年月
+            string strYYMM = this.jpGGYYMMControl1.GetValue("yyyyMM");	//指定年月
             string csid = "";
             string seino = "";
             // Stays -1 until a row is handled. In single-user mode and in selection preview, the
@@ -117,17 +117,17 @@ namespace Ladybird.Main
                     }
                 }
 
-                DataSet fromOrm = null;
+                DataSet dsData = null;
 
                 try
                 {
                     if (this.isUseSeikyuuData())
                     {
-                        fromOrm = DataAccess.GetSeikyuuData(lastDay, csid, seino, this.workingEnvList_);
+                        dsData = DataAccess.GetSeikyuuData(strYYMM, csid, seino, this.workingEnvList_);
                     }
                     else
                     {
-                        fromOrm = DataAccess.GetRyousyuuData(lastDay, csid, seino, this.workingEnvList_);
+                        dsData = DataAccess.GetRyousyuuData(strYYMM, csid, seino, this.workingEnvList_);
                     }
                 }
                 catch (Exception err)
@@ -140,19 +140,16 @@ namespace Ladybird.Main
                 }
 
 
-                DataTable tableIndex2 = fromOrm.Tables["detail"];
-
                 // Users without a patient row or without detail rows are skipped silently. Later
                 // code reads Rows[0] of both tables and depends on this check.
-                if ((fromOrm.Tables["patient"].Rows.Count == 0) || (tableIndex2.Rows.Count == 0))
+                if ((dsData.Tables["patient"].Rows.Count == 0) || (dsData.Tables["detail"].Rows.Count == 0))
                     continue;
 
                 System.Windows.Forms.Application.DoEvents();
 
                 Print.DS_Riyouryou ds = new Print.DS_Riyouryou();
-                Print.DS_Riyouryou.DT_MainRow mainRow = null;
+                Print.DS_Riyouryou.DT_MainRow mainRow = ds.DT_Main.NewDT_MainRow();
                 Print.DS_Riyouryou.DT_DetailRow detailRow = null;
-                mainRow = ds.DT_Main.NewDT_MainRow();
                 // csid and seino are joined without a separator. The same KEY goes on every detail
                 // row, which ties them to this main row.
                 mainRow.KEY = csid + seino;
@@ -162,39 +159,39 @@ namespace Ladybird.Main
                 {
                     mainRow.請求年月 = Utility.ConvertJpDateTime3(jpGGYYMMControl1.GetDateTime) + cfg.SEIKYUU_SEIKYUU_NENGETSU_COMMENT;
 
-                    mainRow.請求先氏名 = fromOrm.Tables["patient"].Rows[0]["name"].ToString();
+                    mainRow.請求先氏名 = dsData.Tables["patient"].Rows[0]["name"].ToString();
                     // The 〒 mark depends only on the postmark flag and a non-empty post. The post
                     // and address themselves print only when the address flag is "1".
-                    mainRow.請求先郵便番号 = (cfg.SEIKYUU_POSTMARK == "1" && fromOrm.Tables["patient"].Rows[0]["post"].ToString() != "" ? "〒" : "")
-                        + (cfg.SEIKYUU_ADR == "1" ? fromOrm.Tables["patient"].Rows[0]["post"].ToString() : "");
-                    mainRow.請求先住所 = cfg.SEIKYUU_ADR == "1" ? fromOrm.Tables["patient"].Rows[0]["address"].ToString() : "";
+                    mainRow.請求先郵便番号 = (cfg.SEIKYUU_POSTMARK == "1" && dsData.Tables["patient"].Rows[0]["post"].ToString() != "" ? "〒" : "")
+                        + (cfg.SEIKYUU_ADR == "1" ? dsData.Tables["patient"].Rows[0]["post"].ToString() : "");
+                    mainRow.請求先住所 = cfg.SEIKYUU_ADR == "1" ? dsData.Tables["patient"].Rows[0]["address"].ToString() : "";
 
                     // When SEIKYUUSAKI_DIV is "2" and fname is present, the f-prefixed name, post
                     // and address replace the patient's own. The same setting applies to both
                     // billing and receipt printing.
-                    if (cfg.SEIKYUUSAKI_DIV == "2" && fromOrm.Tables["patient"].Rows[0]["fname"].ToString().Length > 0)
+                    if (cfg.SEIKYUUSAKI_DIV == "2" && dsData.Tables["patient"].Rows[0]["fname"].ToString().Length > 0)
                     {
-                        mainRow.請求先氏名 = fromOrm.Tables["patient"].Rows[0]["fname"].ToString();
-                        mainRow.請求先郵便番号 = (cfg.SEIKYUU_POSTMARK == "1" && fromOrm.Tables["patient"].Rows[0]["fpost"].ToString() != "" ? "〒" : "")
-                        + (cfg.SEIKYUU_ADR == "1" ? fromOrm.Tables["patient"].Rows[0]["fpost"].ToString() : "");
-                        mainRow.請求先住所 = cfg.SEIKYUU_ADR == "1" ? fromOrm.Tables["patient"].Rows[0]["faddress"].ToString() : "";
+                        mainRow.請求先氏名 = dsData.Tables["patient"].Rows[0]["fname"].ToString();
+                        mainRow.請求先郵便番号 = (cfg.SEIKYUU_POSTMARK == "1" && dsData.Tables["patient"].Rows[0]["fpost"].ToString() != "" ? "〒" : "")
+                        + (cfg.SEIKYUU_ADR == "1" ? dsData.Tables["patient"].Rows[0]["fpost"].ToString() : "");
+                        mainRow.請求先住所 = cfg.SEIKYUU_ADR == "1" ? dsData.Tables["patient"].Rows[0]["faddress"].ToString() : "";
                     }
                 }
                 else
                 {
                     mainRow.請求年月 = Utility.ConvertJpDateTime3(jpGGYYMMControl1.GetDateTime) + cfg.RYOUSYUU_SEIKYUU_NENGETSU_COMMENT;
 
-                    mainRow.請求先氏名 = fromOrm.Tables["patient"].Rows[0]["name"].ToString();
-                    mainRow.請求先郵便番号 = (cfg.RYOUSYUU_SEIKYUU_POSTMARK == "1" && fromOrm.Tables["patient"].Rows[0]["post"].ToString() != "" ? "〒" : "")
-                        + (cfg.RYOUSYUU_SEIKYUU_ADR == "1" ? fromOrm.Tables["patient"].Rows[0]["post"].ToString() : "");
-                    mainRow.請求先住所 = cfg.RYOUSYUU_SEIKYUU_ADR == "1" ? fromOrm.Tables["patient"].Rows[0]["address"].ToString() : "";
+                    mainRow.請求先氏名 = dsData.Tables["patient"].Rows[0]["name"].ToString();
+                    mainRow.請求先郵便番号 = (cfg.RYOUSYUU_SEIKYUU_POSTMARK == "1" && dsData.Tables["patient"].Rows[0]["post"].ToString() != "" ? "〒" : "")
+                        + (cfg.RYOUSYUU_SEIKYUU_ADR == "1" ? dsData.Tables["patient"].Rows[0]["post"].ToString() : "");
+                    mainRow.請求先住所 = cfg.RYOUSYUU_SEIKYUU_ADR == "1" ? dsData.Tables["patient"].Rows[0]["address"].ToString() : "";
 
-                    if (cfg.SEIKYUUSAKI_DIV == "2" && fromOrm.Tables["patient"].Rows[0]["fname"].ToString().Length > 0)
+                    if (cfg.SEIKYUUSAKI_DIV == "2" && dsData.Tables["patient"].Rows[0]["fname"].ToString().Length > 0)
                     {
-                        mainRow.請求先氏名 = fromOrm.Tables["patient"].Rows[0]["fname"].ToString();
-                        mainRow.請求先郵便番号 = (cfg.RYOUSYUU_SEIKYUU_POSTMARK == "1" && fromOrm.Tables["patient"].Rows[0]["fpost"].ToString() != "" ? "〒" : "")
-                        + (cfg.RYOUSYUU_SEIKYUU_ADR == "1" ? fromOrm.Tables["patient"].Rows[0]["fpost"].ToString() : "");
-                        mainRow.請求先住所 = cfg.RYOUSYUU_SEIKYUU_ADR == "1" ? fromOrm.Tables["patient"].Rows[0]["faddress"].ToString() : "";
+                        mainRow.請求先氏名 = dsData.Tables["patient"].Rows[0]["fname"].ToString();
+                        mainRow.請求先郵便番号 = (cfg.RYOUSYUU_SEIKYUU_POSTMARK == "1" && dsData.Tables["patient"].Rows[0]["fpost"].ToString() != "" ? "〒" : "")
+                        + (cfg.RYOUSYUU_SEIKYUU_ADR == "1" ? dsData.Tables["patient"].Rows[0]["fpost"].ToString() : "");
+                        mainRow.請求先住所 = cfg.RYOUSYUU_SEIKYUU_ADR == "1" ? dsData.Tables["patient"].Rows[0]["faddress"].ToString() : "";
                     }
                 }
 
@@ -217,10 +214,10 @@ namespace Ladybird.Main
                 {
                     // The issuer lines come from the first detail row only. In this mode the fifth
                     // line is always blank.
-                    mainRow.請求元事業所名1 = fromOrm.Tables["detail"].Rows[0]["seikyuumoto1"].ToString();
-                    mainRow.請求元事業所名2 = fromOrm.Tables["detail"].Rows[0]["seikyuumoto2"].ToString();
-                    mainRow.請求元事業所名3 = fromOrm.Tables["detail"].Rows[0]["seikyuumoto3"].ToString();
-                    mainRow.請求元事業所名4 = fromOrm.Tables["detail"].Rows[0]["seikyuumoto4"].ToString();
+                    mainRow.請求元事業所名1 = dsData.Tables["detail"].Rows[0]["seikyuumoto1"].ToString();
+                    mainRow.請求元事業所名2 = dsData.Tables["detail"].Rows[0]["seikyuumoto2"].ToString();
+                    mainRow.請求元事業所名3 = dsData.Tables["detail"].Rows[0]["seikyuumoto3"].ToString();
+                    mainRow.請求元事業所名4 = dsData.Tables["detail"].Rows[0]["seikyuumoto4"].ToString();
                     mainRow.請求元事業所名5 = "";
                 }
                 else
@@ -242,7 +239,7 @@ namespace Ladybird.Main
                 List<String> jigyoName = new List<String>();
                 // Joins the distinct jigyoname values in first-seen order, for example rows A, B,
                 // A give "A, B".
-                foreach (DataRow drr in fromOrm.Tables["detail"].Rows)
+                foreach (DataRow drr in dsData.Tables["detail"].Rows)
                 {
                     if (!jigyoName.Contains(drr["jigyoname"].ToString()))
                     {
@@ -273,7 +270,7 @@ namespace Ladybird.Main
                 // them by date and drops days that several services share. Each value is the day
                 // number without padding.
                 SortedList<String, String> allRiyouList = new SortedList< String, String>();
-                foreach (DataRow drr in fromOrm.Tables["detail"].Rows)
+                foreach (DataRow drr in dsData.Tables["detail"].Rows)
                 {
                     if (drr["sriyoudate"].ToString() != "" && drr["eriyoudate"].ToString() != "")
                     {
@@ -318,34 +315,34 @@ namespace Ladybird.Main
                     }
                 }
 
-                String riyouDate2 = "";
-                String riyouSaki = "";
+                String prevRiyouDate = "";
+                String allRiyoubi = "";
                 // The month prefix is written before the first day and again whenever the month
                 // changes. Example: days 30 and 31 of month 3 and days 1 and 5 of month 4 give
                 // "3/30,31,4/1,5".
                 foreach (String key in allRiyouList.Keys)
                 {
-                    if (riyouDate2 == "")
+                    if (prevRiyouDate == "")
                     {
-                        riyouSaki += int.Parse(key.Substring(4, 2)) + "/";
+                        allRiyoubi += int.Parse(key.Substring(4, 2)) + "/";
                     }
                     else
                     {
-                        riyouSaki += ",";
-                        if (riyouDate2.Substring(0, 6) != key.Substring(0, 6))
+                        allRiyoubi += ",";
+                        if (prevRiyouDate.Substring(0, 6) != key.Substring(0, 6))
                         {
-                            riyouSaki += int.Parse(key.Substring(4, 2)) + "/";
+                            allRiyoubi += int.Parse(key.Substring(4, 2)) + "/";
                         }
                     }
-                    riyouSaki += allRiyouList[key];
-                    riyouDate2 = key;
+                    allRiyoubi += allRiyouList[key];
+                    prevRiyouDate = key;
                 }
 
                 // The usage-day list is printed only when the setting is "1". Otherwise the same
                 // field carries the remark text of the chosen form.
                 if (printRiyoubi == "1")
                 {
-                    mainRow.利用日 = riyouSaki;
+                    mainRow.利用日 = allRiyoubi;
                 }
                 else if (this.radioButtonPrintSeikyuu.Checked)
                 {
@@ -377,7 +374,7 @@ namespace Ladybird.Main
                     mainRow.枠外コメント = cfg.SEIKYUU_COMMENT;
                     // A non-empty syubetu is treated as a debit payer. Only then can the (引) mark
                     // and the debit-date line appear.
-                    if (fromOrm.Tables["patient"].Rows[0]["syubetu"].ToString().Length > 0)
+                    if (dsData.Tables["patient"].Rows[0]["syubetu"].ToString().Length > 0)
                     {   // 引落とし
                         if (cfg.SEIKYUU_PRINT_SEIKYUUTYPE == "1")
                         {   // (引)印字する場合
@@ -422,7 +419,7 @@ namespace Ladybird.Main
                     mainRow.明細欄網掛け印字可否 = cfg.RYOUSYUU_PRINT_SHADE;
                     mainRow.頁 = cfg.RYOUSYUU_PRINT_PAGE;
                     mainRow.枠外コメント = cfg.RYOUSYUU_COMMENT;
-                    if (fromOrm.Tables["patient"].Rows[0]["syubetu"].ToString().Length > 0 && cfg.RYOUSYUU_PRINT_SEIKYUUTYPE == "1")
+                    if (dsData.Tables["patient"].Rows[0]["syubetu"].ToString().Length > 0 && cfg.RYOUSYUU_PRINT_SEIKYUUTYPE == "1")
                     {   // 引落とし (引)印字する場合
                         mainRow.請求区分 = "(引)";
                     }
@@ -465,7 +462,7 @@ namespace Ladybird.Main
                 // with the same pair are skipped. This relies on the rows arriving sorted so that
                 // equal pairs are adjacent; a pair that reappears after a different pair starts a
                 // second block.
-                foreach (DataRow detrow in fromOrm.Tables["detail"].Rows)
+                foreach (DataRow detrow in dsData.Tables["detail"].Rows)
                 { // サービス名分繰り返し
                     str_envno_b = str_envno;
                     str_envno = detrow["env_no"].ToString();
@@ -486,11 +483,11 @@ namespace Ladybird.Main
 
                         string serviceTitle = "";
                         string kikanFlag = "1";
-                        string taniTankFlag = "1";
+                        string taniTankaFlag = "1";
                         string snm = "";
                         // A title matches on system id, service type and the env name whose NO
                         // equals the title's NO. The first matching title wins. With no match,
-                        // kikanFlag and taniTankFlag stay "1" and the title falls back to
+                        // kikanFlag and taniTankaFlag stay "1" and the title falls back to
                         // code_name.
                         foreach (Config.ConfigData.STitle st in cfg.SERVICE_TITLE_LIST)
                         {
@@ -509,7 +506,7 @@ namespace Ladybird.Main
                             {
                                 serviceTitle = st.TITLE;
                                 kikanFlag = st.KIKAN;
-                                taniTankFlag = st.TANI_TANKA;
+                                taniTankaFlag = st.TANI_TANKA;
                                 break;
                             }
                         }
@@ -539,7 +536,7 @@ namespace Ladybird.Main
                         }
 
                         // 給付率表記 - 設定 - 「単位・単価」設定
-                        if (taniTankFlag == "1" && detrow["service_id"].ToString() != "70")
+                        if (taniTankaFlag == "1" && detrow["service_id"].ToString() != "70")
                         {
                             detailRow.サービス内容 += string.Format("【{0}：1単位当たり{1}円】", detrow["chiikikubun_name"].ToString(), detrow["price"].ToString());
                         }
@@ -584,23 +581,23 @@ namespace Ladybird.Main
                                 }
                             }
 
-                            riyouDate2 = "";
+                            prevRiyouDate = "";
                             foreach (String key in riyouList.Keys)
                             {
-                                if (riyouDate2 == "")
+                                if (prevRiyouDate == "")
                                 {
                                     riyouDate1 += int.Parse(key.Substring(4, 2)) + "/";
                                 }
                                 else
                                 {
                                     riyouDate1 += ",";
-                                    if (riyouDate2.Substring(0, 6) != key.Substring(0, 6))
+                                    if (prevRiyouDate.Substring(0, 6) != key.Substring(0, 6))
                                     {
                                         riyouDate1 += int.Parse(key.Substring(4, 2)) + "/";
                                     }
                                 }
                                 riyouDate1 += riyouList[key];
-                                riyouDate2 = key;
+                                prevRiyouDate = key;
                             }
                         }
 
@@ -610,8 +607,7 @@ namespace Ladybird.Main
                         // 利用日の行を追加
                         if (kikanFlag == "3")
                         { // 期間を設定するcheckboxにチェックがついている場合
-                            Print.DS_Riyouryou.DT_DetailRow dtDetailRow = null;
-                            dtDetailRow = ds.DT_Detail.NewDT_DetailRow();
+                            Print.DS_Riyouryou.DT_DetailRow dtDetailRow = ds.DT_Detail.NewDT_DetailRow();
                             dtDetailRow.KEY = csid + seino;
                             dtDetailRow.行番号 = counter++;
                             dtDetailRow.サービス内容 = "利用日" + riyouDate1;
@@ -627,7 +623,7 @@ namespace Ladybird.Main
 
                         string serviceTitle = "";
                         string kikanFlag = "1";
-                        string taniTankFlag = "1";
+                        string taniTankaFlag = "1";
                         string snm = "";
                         foreach (Config.ConfigData.STitle st in cfg.SERVICE_TITLE_LIST)
                         {
@@ -646,7 +642,7 @@ namespace Ladybird.Main
                             {
                                 serviceTitle = st.TITLE;
                                 kikanFlag = st.KIKAN;
-                                taniTankFlag = st.TANI_TANKA;
+                                taniTankaFlag = st.TANI_TANKA;
                                 break;
                             }
                         }
@@ -663,7 +659,7 @@ namespace Ladybird.Main
                         }
 
                         // 給付率表記 - 設定 - 「単位・単価」設定
-                        if (taniTankFlag == "1" && detrow["service_type"].ToString() != "70")
+                        if (taniTankaFlag == "1" && detrow["service_type"].ToString() != "70")
                         {
                             detailRow.サービス内容 += string.Format("【{0}：1単位当たり{1}円】", detrow["chiikikubun_name"].ToString(), detrow["price"].ToString());
                         }
@@ -706,23 +702,23 @@ namespace Ladybird.Main
                                 }
                             }
 
-                            riyouDate2 = "";
+                            prevRiyouDate = "";
                             foreach (String key in riyouList.Keys)
                             {
-                                if (riyouDate2 == "")
+                                if (prevRiyouDate == "")
                                 {
                                     riyouDate1 += int.Parse(key.Substring(4, 2)) + "/";
                                 }
                                 else
                                 {
                                     riyouDate1 += ",";
-                                    if (riyouDate2.Substring(0, 6) != key.Substring(0, 6))
+                                    if (prevRiyouDate.Substring(0, 6) != key.Substring(0, 6))
                                     {
                                         riyouDate1 += int.Parse(key.Substring(4, 2)) + "/";
                                     }
                                 }
                                 riyouDate1 += riyouList[key];
-                                riyouDate2 = key;
+                                prevRiyouDate = key;
                             }
                         }
 
@@ -730,8 +726,7 @@ namespace Ladybird.Main
                         // 利用日の行を追加
                         if (kikanFlag == "3")
                         { // 期間を設定するcheckboxにチェックがついている場合
-                            Print.DS_Riyouryou.DT_DetailRow dtDetailRow = null;
-                            dtDetailRow = ds.DT_Detail.NewDT_DetailRow();
+                            Print.DS_Riyouryou.DT_DetailRow dtDetailRow = ds.DT_Detail.NewDT_DetailRow();
                             dtDetailRow.KEY = csid + seino;
                             dtDetailRow.行番号 = counter++;
                             dtDetailRow.サービス内容 = "利用日" + riyouDate1;
@@ -749,7 +744,7 @@ namespace Ladybird.Main
 
                             serviceTitle = "";
                             kikanFlag = "1";
-                            taniTankFlag = "1";
+                            taniTankaFlag = "1";
                             snm = "";
                             foreach (Config.ConfigData.STitle st in cfg.SERVICE_TITLE_LIST)
                             {
@@ -768,7 +763,7 @@ namespace Ladybird.Main
                                 {
                                     serviceTitle = st.TITLE;
                                     kikanFlag = st.KIKAN;
-                                    taniTankFlag = st.TANI_TANKA;
+                                    taniTankaFlag = st.TANI_TANKA;
                                     break;
                                 }
                             }
@@ -785,7 +780,7 @@ namespace Ladybird.Main
                             }
 
                             // 給付率表記 - 設定 - 「単位・単価」設定
-                            if (taniTankFlag == "1" && detrow["service_type2"].ToString() != "70")
+                            if (taniTankaFlag == "1" && detrow["service_type2"].ToString() != "70")
                             {
                                 detailRow.サービス内容 += string.Format("【{0}：1単位当たり{1}円】", detrow["chiikikubun_name2"].ToString(), detrow["price2"].ToString());
                             }
@@ -828,23 +823,23 @@ namespace Ladybird.Main
                                     }
                                 }
 
-                                riyouDate2 = "";
+                                prevRiyouDate = "";
                                 foreach (String key in riyouList.Keys)
                                 {
-                                    if (riyouDate2 == "")
+                                    if (prevRiyouDate == "")
                                     {
                                         riyouDate3 += int.Parse(key.Substring(4, 2)) + "/";
                                     }
                                     else
                                     {
                                         riyouDate3 += ",";
-                                        if (riyouDate2.Substring(0, 6) != key.Substring(0, 6))
+                                        if (prevRiyouDate.Substring(0, 6) != key.Substring(0, 6))
                                         {
                                             riyouDate3 += int.Parse(key.Substring(4, 2)) + "/";
                                         }
                                     }
                                     riyouDate3 += riyouList[key];
-                                    riyouDate2 = key;
+                                    prevRiyouDate = key;
                                 }
                             }
 
@@ -852,8 +847,7 @@ namespace Ladybird.Main
                             // 利用日の行を追加
                             if (kikanFlag == "3")
                             { // 期間を設定するcheckboxにチェックがついている場合
-                                Print.DS_Riyouryou.DT_DetailRow dtDetailRow = null;
-                                dtDetailRow = ds.DT_Detail.NewDT_DetailRow();
+                                Print.DS_Riyouryou.DT_DetailRow dtDetailRow = ds.DT_Detail.NewDT_DetailRow();
                                 dtDetailRow.KEY = csid + seino;
                                 dtDetailRow.行番号 = counter++;
                                 dtDetailRow.サービス内容 = "利用日" + riyouDate3;
@@ -863,11 +857,10 @@ namespace Ladybird.Main
                     }
 
                     //行番号サービス内容作成
-                    System.Data.DataTable dtab = fromOrm.Tables["detail_item"];
                     // Selects the item rows of this block only, ordered by sort_no. Single quotes
                     // are doubled so a quote inside env_no or seino does not break the filter
                     // expression.
-                    foreach (DataRow drItem in dtab.Select("env_no = '" + str_envno.Replace("'", "''") + "' and seino = '" + str_seino.Replace("'", "''") + "'", "sort_no"))
+                    foreach (DataRow drItem in dsData.Tables["detail_item"].Select("env_no = '" + str_envno.Replace("'", "''") + "' and seino = '" + str_seino.Replace("'", "''") + "'", "sort_no"))
                     {
                         System.Windows.Forms.Application.DoEvents();
                         detailRow = ds.DT_Detail.NewDT_DetailRow();

@@ -29,7 +29,7 @@ namespace Ladybird.Main
 				// other division are passed over without any effect.
 				if (this.radioButtonPrintSeikyuu.Checked == true)
 				{
-					if (item.DIV_ == "1")
+					if (item.DIV_ == FontSizeList.FONT_DIV_TYPE_SEIKYU)
 					{
 						// Only mai equal to 1 reaches the single fields below. Each of them is
 						// addressed with index 1, the one copy that is restyled.
@@ -294,7 +294,7 @@ namespace Ladybird.Main
 						}
 					}
 				}
-				else if (item.DIV_ == "2")
+				else if (item.DIV_ == FontSizeList.FONT_DIV_TYPE_RYOUSYU)
 				{
 					// This else-if pairs with the radio-button test, not with the DIV_ test, so
 					// DIV_ "2" items apply only when radioButtonPrintSeikyuu is unchecked. The

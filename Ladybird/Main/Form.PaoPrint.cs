@@ -21,7 +21,7 @@ namespace Ladybird.Main {
 		/// csidArg empty and lst null, only selected rows are taken. With lst, rows lst.Find
 		/// accepts are taken. With csidArg, only the row whose csid and seino both match is taken.
 		/// </summary>
-		private void Print(Form.dPrint print, string csidArg, string seinoArg, Boolean preview, SelectedRiyousyaList lst, int hikae) {
+		private void PrintPao(dPrint print, string csidArg, string seinoArg, Boolean preview, SelectedRiyousyaList lst, int hikae) {
 			string strYYMM = this.jpGGYYMMControl1.GetValue("yyyyMM");
 			string csid = "";
 			string seino = "";
@@ -29,9 +29,9 @@ namespace Ladybird.Main {
 			Ladybird.Config.ConfigData config = this.workingConfigData_;
 
             IReport cr = null;
-            // Pre, not the preview argument, chooses between the print and preview report objects.
+            // printMode_, not the preview argument, chooses between the print and preview report objects.
             // The preview argument only narrows which rows are taken.
-            if (this.Pre == 0)
+            if (this.printMode_ == 0)
             {
                 cr = Pao.Reports.ReportCreator.GetReport();
             }
@@ -58,10 +58,10 @@ namespace Ladybird.Main {
 
 			List<string> aJigyoko = null;
 			string strJigyoName;
-			string strRiyouDate;
+			string strPrintRiyoubi;
 			SortedList<string, string> aRiyouCalendar;
 
-			string strJigyo, strJic;
+			string strStartYM, strEndYM;
 			int i;
 			string strDi;
 
@@ -82,15 +82,15 @@ namespace Ladybird.Main {
 			string strRiyouMonth = null;
 			DateTime sDt;
 			DateTime eDt;
-			string strRiyouDate1;
-			string strRiyouZen1;
+			string strRowStartYM;
+			string strRowEndYM;
 			SortedList<string, string> aRiyouCalendar1;
-			int i1;
-			string spsKaitei;
+			int counter;
+			string strSeino;
 
 			DateTime s1Dt;
 			DateTime e1Dt;
-			string strServiceDaikou;
+			string strRowRiyoubi;
 
 			int iD3;
 			string strD3;
@@ -214,7 +214,6 @@ namespace Ladybird.Main {
 					System.Windows.Forms.Application.DoEvents();
 
 					rep = new Print.DS_Riyouryou();
-					mainRow = null;
 					detailRow = null;
 
 					mainRow = rep.DT_Main.NewDT_MainRow();
@@ -431,9 +430,9 @@ namespace Ladybird.Main {
                     //ご利用日 (Start)
                     rei2 = "";
 					if (this.radioButtonPrintSeikyuu.Checked) {
-						strRiyouDate = config.SEIKYUU_PRINT_RIYOUBI;
+						strPrintRiyoubi = config.SEIKYUU_PRINT_RIYOUBI;
 					} else {
-						strRiyouDate = config.RYOUSYUU_PRINT_RIYOUBI;
+						strPrintRiyoubi = config.RYOUSYUU_PRINT_RIYOUBI;
 					}
 					aRiyouCalendar = new SortedList<string, string>();
 
@@ -446,9 +445,9 @@ namespace Ladybird.Main {
 							// first six are year and month. When they fall in different months,
 							// riyouzen flags days of the start month and riyou flags days of the
 							// end month.
-							strJigyo = rr1["sriyoudate"].ToString().Substring(0, 6);
-							strJic = rr1["eriyoudate"].ToString().Substring(0, 6);
-							if (strJigyo != strJic && rr1["riyouzen"].ToString() != "") {
+							strStartYM = rr1["sriyoudate"].ToString().Substring(0, 6);
+							strEndYM = rr1["eriyoudate"].ToString().Substring(0, 6);
+							if (strStartYM != strEndYM && rr1["riyouzen"].ToString() != "") {
                                 for (i = 1; i <= 31; i++)
                                 {
                                     // riyouzen and riyou are read as 31 flags, character i-1 for
@@ -457,7 +456,7 @@ namespace Ladybird.Main {
                                     // day.
                                     if (rr1["riyouzen"].ToString().Substring(i - 1, 1) == "1")
                                     {
-                                        strDi = strJigyo + String.Format("{0:00}", i);
+                                        strDi = strStartYM + String.Format("{0:00}", i);
                                         if (!aRiyouCalendar.ContainsKey(strDi))
                                         {
                                             aRiyouCalendar.Add(strDi, i.ToString());
@@ -470,7 +469,7 @@ namespace Ladybird.Main {
                                 {
                                     if (rr1["riyou"].ToString().Substring(i - 1, 1) == "1")
                                     {
-                                        strDi = strJic + String.Format("{0:00}", i);
+                                        strDi = strEndYM + String.Format("{0:00}", i);
                                         if (!aRiyouCalendar.ContainsKey(strDi))
                                         {
                                             aRiyouCalendar.Add(strDi, i.ToString());
@@ -481,27 +480,27 @@ namespace Ladybird.Main {
 						}
 					}
                     //サービス提供集約縮小回避特別措置対応
-                    string strJKanmatu = "";
+                    string strPrevDate = "";
 					// Days are joined by commas. The month number is prefixed at the first day and
 					// again whenever the year-month part changes. Days 30 and 31 of month 1 plus
 					// days 1 and 3 of month 2 give "1/30,31,2/1,3". int.Parse drops the month's
 					// leading zero.
 					foreach (string rr2 in aRiyouCalendar.Keys) {
-						if (strJKanmatu == "") {
+						if (strPrevDate == "") {
                             rei2 = rei2 + (int.Parse(rr2.Substring(4, 2))).ToString() + "/";
 						} else {
 							rei2 = rei2 + ",";
-                            if (strJKanmatu.Substring(0, 6) != (rr2.Substring(0, 6)))
+                            if (strPrevDate.Substring(0, 6) != (rr2.Substring(0, 6)))
                             {
                                 rei2 = rei2 + (int.Parse(rr2.Substring(4, 2))).ToString() + "/";
 							}
 						}
 						rei2 += aRiyouCalendar[rr2];
-                        strJKanmatu = rr2;
+                        strPrevDate = rr2;
 					}
 					// With "1", the day list prints under the "ご利用日：" label. Otherwise the same
 					// field shows the configured remark and the label stays empty.
-					if (strRiyouDate == "1") {
+					if (strPrintRiyoubi == "1") {
 						mainRow.利用日 = rei2;
                         cr.Write("利用日T", "ご利用日：");
                         cr.Write("利用日T2", "ご利用日：");
@@ -720,28 +719,28 @@ namespace Ladybird.Main {
 					System.Windows.Forms.Application.DoEvents();
 
 					//明細項目
-					i1 = 1;
+					counter = 1;
 					// Detail rows must arrive grouped by env_no and seino. A heading and its items
 					// are emitted only when the pair differs from the previous row, so consecutive
-					// rows that share the pair make one group. strEnvNo and spsKaitei keep the
+					// rows that share the pair make one group. strEnvNo and strSeino keep the
 					// previous row's values across iterations.
 					strEnvNo = "";
 					strEnvNoPrev = "";
-					spsKaitei = "";
+					strSeino = "";
 					strSeinoPrev = "";
 					foreach (DataRow rr3 in ds.Tables["detail"].Rows) {
 						strEnvNoPrev = strEnvNo;
 						strEnvNo = rr3["env_no"].ToString();
-						strSeinoPrev = spsKaitei;
-						spsKaitei = rr3["seino"].ToString();
-						if (strEnvNo != strEnvNoPrev || spsKaitei != strSeinoPrev) {
+						strSeinoPrev = strSeino;
+						strSeino = rr3["seino"].ToString();
+						if (strEnvNo != strEnvNoPrev || strSeino != strSeinoPrev) {
 							// Invoice data names the service code column service_id; receipt data
 							// names it service_type.
 							if (this.isUseSeikyuuData()) {
                                 //請求データの場合明細データを登録
 								detailRow = rep.DT_Detail.NewDT_DetailRow();
 								detailRow.KEY = csid + seino;
-								detailRow.行番号 = i1++;
+								detailRow.行番号 = counter++;
 								strSakuT = "";
 								strKikan = "1";
 								strTaniTanka = "1";
@@ -796,14 +795,14 @@ namespace Ladybird.Main {
 								// stays empty when either date is blank.
 								strRiyouMonth = "";
 								if (rr3["sriyoudate"].ToString() != "" && rr3["eriyoudate"].ToString() != "") {
-									strRiyouDate1 = rr3["sriyoudate"].ToString().Substring(0, 6);
-									strRiyouZen1 = rr3["eriyoudate"].ToString().Substring(0, 6);
+									strRowStartYM = rr3["sriyoudate"].ToString().Substring(0, 6);
+									strRowEndYM = rr3["eriyoudate"].ToString().Substring(0, 6);
                                     aRiyouCalendar1 = new System.Collections.Generic.SortedList<string, string>();
-									if (strRiyouDate1 != strRiyouZen1 && rr3["riyouzen"].ToString() != "") {
+									if (strRowStartYM != strRowEndYM && rr3["riyouzen"].ToString() != "") {
                                         for (iD = 1; iD <= 31; iD++)
                                         {
 										    if (rr3["riyouzen"].ToString().Substring(iD - 1, 1) == "1") {
-                                                strD = strRiyouDate1 + String.Format("{0:00}", iD);
+                                                strD = strRowStartYM + String.Format("{0:00}", iD);
                                                 if (!aRiyouCalendar1.ContainsKey(strD))
                                                 {
                                                     aRiyouCalendar1.Add(strD, iD.ToString());
@@ -815,7 +814,7 @@ namespace Ladybird.Main {
                                         for (iD1 = 1; iD1 <= 31; iD1++)
                                         {
 										    if (rr3["riyou"].ToString().Substring(iD1 - 1, 1) == "1") {
-                                                strD1 = strRiyouZen1 + String.Format("{0:00}", iD1);
+                                                strD1 = strRowEndYM + String.Format("{0:00}", iD1);
                                                 if (!aRiyouCalendar1.ContainsKey(strD1))
                                                 {
                                                     aRiyouCalendar1.Add(strD1, iD1.ToString());
@@ -824,18 +823,18 @@ namespace Ladybird.Main {
                                         }
 									}
                                     //出力用ご利用日作成処理
-                                    strJKanmatu = "";
+                                    strPrevDate = "";
 									foreach (string strKey in aRiyouCalendar1.Keys) {
-                                            if (strJKanmatu == "") {
+                                            if (strPrevDate == "") {
                                                 strRiyouMonth = strRiyouMonth + (int.Parse(strKey.Substring(4, 2))).ToString() + "/";
 										} else {
                                             strRiyouMonth = strRiyouMonth + ",";
-                                            if (strJKanmatu.Substring(0, 6) != (strKey.Substring(0, 6))) {
+                                            if (strPrevDate.Substring(0, 6) != (strKey.Substring(0, 6))) {
                                                 strRiyouMonth = strRiyouMonth + (int.Parse(strKey.Substring(4, 2))).ToString() + "/";
 											}
 										}
                                         strRiyouMonth = strRiyouMonth + aRiyouCalendar1[strKey];
-                                        strJKanmatu = strKey;
+                                        strPrevDate = strKey;
 									}
 								}
                                 //明細行の表示処理
@@ -851,10 +850,9 @@ namespace Ladybird.Main {
 								if (strKikan == "3") {
 									//複数月集約
 									mo++;
-									detailRow1 = null;
 									detailRow1 = rep.DT_Detail.NewDT_DetailRow();
 									detailRow1.KEY = csid + seino;
-									detailRow1.行番号 = i1++;
+									detailRow1.行番号 = counter++;
 									detailRow1.サービス内容 = "利用日" + strRiyouMonth;
 									rei1 = "利用日:" + strRiyouMonth;
 									cr.Write("サービス内容", rei1, mo);
@@ -865,7 +863,7 @@ namespace Ladybird.Main {
                                 //領収データの場合明細データを登録
 								detailRow = rep.DT_Detail.NewDT_DetailRow();
 								detailRow.KEY = csid + seino;
-								detailRow.行番号 = i1++;
+								detailRow.行番号 = counter++;
 								strSakuT = "";
 								strKikan = "1";
 								strTaniTanka = "1";
@@ -907,16 +905,16 @@ namespace Ladybird.Main {
 									rei1 = rei1 + string.Format("【{0}：1単位当たり{1}円】", rr3["chiikikubun_name"].ToString(), rr3["price"].ToString());
 								}
 
-                                strServiceDaikou = "";
+                                strRowRiyoubi = "";
 								if (rr3["sriyoudate"].ToString() != "" && rr3["eriyoudate"].ToString() != "") {
-									strRiyouDate1 = rr3["sriyoudate"].ToString().Substring(0, 6);
-									strRiyouZen1 = rr3["eriyoudate"].ToString().Substring(0, 6);
+									strRowStartYM = rr3["sriyoudate"].ToString().Substring(0, 6);
+									strRowEndYM = rr3["eriyoudate"].ToString().Substring(0, 6);
                                     aRiyouCalendar1 = new System.Collections.Generic.SortedList<string, string>();
-									if (strRiyouDate1 != strRiyouZen1 && rr3["riyouzen"].ToString() != "") {
+									if (strRowStartYM != strRowEndYM && rr3["riyouzen"].ToString() != "") {
                                         for (iD2 = 1; iD2 <= 31; iD2++)
                                         {
 										    if (rr3["riyouzen"].ToString().Substring(iD2 - 1, 1) == "1") {
-                                                strD2 = strRiyouDate1 + String.Format("{0:00}", iD2);
+                                                strD2 = strRowStartYM + String.Format("{0:00}", iD2);
                                                 if (!aRiyouCalendar1.ContainsKey(strD2))
                                                 {
                                                     aRiyouCalendar1.Add(strD2, iD2.ToString());
@@ -929,7 +927,7 @@ namespace Ladybird.Main {
                                         for (iD3 = 1; iD3 <= 31; iD3++)
                                         {
 										    if (rr3["riyou"].ToString().Substring(iD3 - 1, 1) == "1") {
-                                                strD3 = strRiyouZen1 + String.Format("{0:00}", iD3);
+                                                strD3 = strRowEndYM + String.Format("{0:00}", iD3);
                                                 if (!aRiyouCalendar1.ContainsKey(strD3))
                                                 {
                                                     aRiyouCalendar1.Add(strD3, iD3.ToString());
@@ -938,18 +936,18 @@ namespace Ladybird.Main {
                                         }
 									}
                                     //出力用ご利用日作成処理
-                                    strJKanmatu = "";
+                                    strPrevDate = "";
 				                    foreach (string strKey1 in aRiyouCalendar1.Keys) {
-                                        if (strJKanmatu == "") {
-                                            strServiceDaikou = strServiceDaikou + (int.Parse(strKey1.Substring(4, 2))).ToString() + "/";
+                                        if (strPrevDate == "") {
+                                            strRowRiyoubi = strRowRiyoubi + (int.Parse(strKey1.Substring(4, 2))).ToString() + "/";
 				                        } else {
-                                            strServiceDaikou = strServiceDaikou + ",";
-                                            if (strJKanmatu.Substring(0, 6) != (strKey1.Substring(0, 6))) {
-                                                strServiceDaikou = strServiceDaikou + (int.Parse(strKey1.Substring(4, 2))).ToString() + "/";
+                                            strRowRiyoubi = strRowRiyoubi + ",";
+                                            if (strPrevDate.Substring(0, 6) != (strKey1.Substring(0, 6))) {
+                                                strRowRiyoubi = strRowRiyoubi + (int.Parse(strKey1.Substring(4, 2))).ToString() + "/";
 				                            }
 				                        }
-                                        strServiceDaikou = strServiceDaikou + aRiyouCalendar1[strKey1];
-                                        strJKanmatu = strKey1;
+                                        strRowRiyoubi = strRowRiyoubi + aRiyouCalendar1[strKey1];
+                                        strPrevDate = strKey1;
 				                    }
 				                }
 							    //明細の表示処理
@@ -961,12 +959,11 @@ namespace Ladybird.Main {
 								if (strKikan == "3") {
 									//複数月集約
 									mo++;
-									detailRow1 = null;
 									detailRow1 = rep.DT_Detail.NewDT_DetailRow();
 									detailRow1.KEY = csid + seino;
-									detailRow1.行番号 = i1++;
-									detailRow1.サービス内容 = "利用日" + strServiceDaikou;
-									rei1 = "利用日:" + strServiceDaikou;
+									detailRow1.行番号 = counter++;
+									detailRow1.サービス内容 = "利用日" + strRowRiyoubi;
+									rei1 = "利用日:" + strRowRiyoubi;
 									cr.Write("サービス内容", rei1, mo);
                                     cr.Write("サービス内容2", rei1, mo);
 									rep.DT_Detail.AddDT_DetailRow(detailRow1);
@@ -977,7 +974,7 @@ namespace Ladybird.Main {
 									//代行明細
 									detailRow = rep.DT_Detail.NewDT_DetailRow();
 									detailRow.KEY = csid + seino;
-									detailRow.行番号 = i1++;
+									detailRow.行番号 = counter++;
 									strSakuT = "";
 									strKikan = "1";
 									strTaniTanka = "1";
@@ -1017,10 +1014,9 @@ namespace Ladybird.Main {
 									if (strKikan == "3") {
 										//複数月集約
 										mo++;
-										detailRow2 = null;
 										detailRow2 = rep.DT_Detail.NewDT_DetailRow();
 										detailRow2.KEY = csid + seino;
-										detailRow2.行番号 = i1++;
+										detailRow2.行番号 = counter++;
 										// This line uses rei2, the user-wide day list built before
 										// the detail loop, not this row's own list.
 										detailRow2.サービス内容 = "利用日" + rei2;
@@ -1036,7 +1032,7 @@ namespace Ladybird.Main {
 							// Single quotes are doubled so values containing them keep the filter
 							// expression valid. An empty result leaves the group with only its
 							// heading.
-							foreach (DataRow rr4 in ds.Tables["detail_item"].Select("env_no = '" + strEnvNo.Replace("'", "''") + "' and seino = '" + spsKaitei.Replace("'", "''") + "'", "sort_no")) {
+							foreach (DataRow rr4 in ds.Tables["detail_item"].Select("env_no = '" + strEnvNo.Replace("'", "''") + "' and seino = '" + strSeino.Replace("'", "''") + "'", "sort_no")) {
 								// Called before every item so mo and page are current before the
 								// item is written.
 								Rpr_kaipage(cr, ds, ref mo, ref sort, ref page, config);
@@ -1044,7 +1040,7 @@ namespace Ladybird.Main {
 								//明細項目
 								detailRow = rep.DT_Detail.NewDT_DetailRow();
 								detailRow.KEY = csid + seino;
-								detailRow.行番号 = i1++;
+								detailRow.行番号 = counter++;
 								cr.Write("サービス内容", "　" + rr4["koumei"].ToString(), mo);
                                 cr.Write("サービス内容2", "　" + rr4["koumei"].ToString(), mo);
 								detailRow.サービス内容 = "　" + rr4["koumei"].ToString();
@@ -1115,7 +1111,7 @@ namespace Ladybird.Main {
 
                                 detailRow = rep.DT_Detail.NewDT_DetailRow();
 								detailRow.KEY = csid + seino;
-								detailRow.行番号 = i1++;
+								detailRow.行番号 = counter++;
 								detailRow.サービス内容 = " [小計]";
 								cr.Write("サービス内容", " [小計]", mo);
                                 cr.Write("サービス内容2", " [小計]", mo);

@@ -16,14 +16,14 @@ namespace Ladybird.Main
         /// <param name="seino"></param>
         /// <param name="hikae_"></param>
         /// <returns></returns>
-        public DS_Riyouryou Preview2(string csid, string seino, int hikae_)
+        public DS_Riyouryou GetPreviewData(string csid, string seino, int hikae_)
         {
-            // Stays null if Print2 never invokes the callback; otherwise it holds the last dataset
+            // Stays null if PrintCrystal never invokes the callback; otherwise it holds the last dataset
             // passed in.
             DS_Riyouryou dsRet = null;
             // Passing true as preview only collects the dataset here; nothing is sent to the
             // printer.
-            Print2(new dPrint(delegate(DS_Riyouryou dsRiyouryou, int hikae)
+            PrintCrystal(new dPrint(delegate(DS_Riyouryou dsRiyouryou, int hikae)
             {
                 dsRet = dsRiyouryou;
             }), csid, seino, true, null, hikae_);
@@ -38,16 +38,16 @@ namespace Ladybird.Main
         /// <param name="e"></param>
         private void buttonPrint_Click(object sender, EventArgs e)
         {
-            // A null list means the count comes from the selected grid rows, and print 0 runs the
+            // A null list means the count comes from the selected grid rows, and printMode 0 runs the
             // interactive path with confirmation, progress and completion messages.
             Print(null, false, "", "", 0, 0);
         }
 
-        public void Print(SelectedRiyousyaList lst, bool preview, string csid, string seino, int hikae_, int print)
+        public void Print(SelectedRiyousyaList lst, bool preview, string csid, string seino, int hikae_, int printMode)
         {
-            // Any nonzero print value skips the confirmation, progress dialog, abort check and
+            // Any nonzero printMode value skips the confirmation, progress dialog, abort check and
             // completion message.
-            if (print == 0)
+            if (printMode == 0)
             {
                 if (System.Windows.Forms.MessageBox.Show("印刷を開始します。よろしいですか？",
                     "",
@@ -61,8 +61,8 @@ namespace Ladybird.Main
             // The form stays disabled until the end of this method. Declining the confirmation
             // returns before this line, so nothing needs restoring.
             Enabled = false;
-            // Pre holds the print mode while printing and is reset to 0 at the end.
-            Pre = print;
+            // printMode_ holds the print mode while printing and is reset to 0 at the end.
+            printMode_ = printMode;
 
             int printCount;
             if (lst != null)
@@ -88,9 +88,9 @@ namespace Ladybird.Main
                 kb = workingConfigData_.RYOUSYUU_PATTERN;
             //進捗表示
             ProgressDialog progressDialog = new ProgressDialog();
-            // When print is nonzero the dialog is never shown, but PerformStep and Close are still
+            // When printMode is nonzero the dialog is never shown, but PerformStep and Close are still
             // called on it.
-            if (print == 0)
+            if (printMode == 0)
             {
                 progressDialog.ProgressMessage = "印刷処理中です...";
                 progressDialog.ProgressMax = printCount;
@@ -105,13 +105,13 @@ namespace Ladybird.Main
                 switch (kb)
                 {
                     case "1":
-                        Print2(new dPrint(delegate(DS_Riyouryou dsRiyouryou, int hikae)
+                        PrintCrystal(new dPrint(delegate(DS_Riyouryou dsRiyouryou, int hikae)
                         {
                             // Lets the dialog handle its cancel button between pages; the abort is
                             // raised as an exception to unwind out of the printing loop.
                             System.Windows.Forms.Application.DoEvents();
                             //進捗表示中止をチェック
-                            if (print == 0)
+                            if (printMode == 0)
                                 if (progressDialog.IsAbort)
                                     throw new GarleLix.Exception.ApplicationException("中断しました",
                                         "",
@@ -129,13 +129,13 @@ namespace Ladybird.Main
                         }), csid, seino, preview, lst, hikae_);
                         break;
                     case "2":
-                    // Any pattern other than "1" goes through the Print overload.
+                    // Any pattern other than "1" goes through PrintPao.
                     default:
-                        Print(new dPrint(delegate(DS_Riyouryou dsRiyouryou, int hikae)
+                        PrintPao(new dPrint(delegate(DS_Riyouryou dsRiyouryou, int hikae)
                         {
                             System.Windows.Forms.Application.DoEvents();
                             //進捗表示中止をチェック
-                            if (print == 0)
+                            if (printMode == 0)
                                 if (progressDialog.IsAbort)
                                     throw new GarleLix.Exception.ApplicationException("中断しました",
                                         "",
@@ -175,7 +175,7 @@ namespace Ladybird.Main
             {
                 progressDialog.Close();
             }
-            if (print == 0)
+            if (printMode == 0)
             {
                 // After an abort or an error, the completion message and the status change are
                 // skipped.
@@ -185,7 +185,7 @@ namespace Ladybird.Main
                     SeikyuDispStatus(enumSeikyuStatus_.SEIKYU_STATUS_PRINT);
                 }
             }
-            Pre = 0;
+            printMode_ = 0;
             Enabled = true;
             // Brings focus back to this form after the progress dialog closes.
             Activate();

@@ -57,7 +57,7 @@ namespace Ladybird.Main
         private List<ConfigData> configDataList_ = null;
 
         /// <summary>印刷モード（0:印刷 0以外:プレビュー）</summary>
-        private int Pre = 0;
+        private int printMode_ = 0;
 
         /// <summary>アプリケーションのフォルダ</summary>
         private string strCurDir = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
@@ -224,7 +224,7 @@ namespace Ladybird.Main
                 }
 
                 //DBと表示環境の差異チェック
-                string[] chkDBkItems = { "PATIENTDB", "KAIHOKENDB" };
+                string[] chkDBItems = { "PATIENTDB", "KAIHOKENDB" };
                 // Each environment is compared with the one before it. All listed environments
                 // must therefore share one PATIENTDB and one KAIHOKENDB, matching database and
                 // server case-insensitively, before they can be combined. With three environments,
@@ -233,7 +233,7 @@ namespace Ladybird.Main
                 {
                     if (kankyoCnt != 0)
                     {
-                        foreach (string chk in chkDBkItems)
+                        foreach (string chk in chkDBItems)
                         {
                             if (this.workingEnvList_[kankyoCnt - 1].GetDBInfo(chk).DATABASE_NAME.ToUpper() != this.workingEnvList_[kankyoCnt].GetDBInfo(chk).DATABASE_NAME.ToUpper()
                                 || this.workingEnvList_[kankyoCnt - 1].GetDBInfo(chk).SQL_SERVERNAME.ToUpper() != this.workingEnvList_[kankyoCnt].GetDBInfo(chk).SQL_SERVERNAME.ToUpper()
@@ -323,7 +323,7 @@ namespace Ladybird.Main
                 int chkRes, chkOkCnt = 0;
                 for (int rowCount = 0; rowCount < dt_search.Rows.Count; rowCount++)
                 {
-                    if ((chkRes = this.CheckSearchZengin(dt_search, rowCount)) >= 0)
+                    if (this.CheckSearchZengin(dt_search, rowCount) >= 0)
                     {
                         chkOkCnt++;
                     }
@@ -534,17 +534,17 @@ namespace Ladybird.Main
         /// <summary>
         /// 範囲指定検索コントロールを使用可、不可にする。
         /// </summary>
-        /// <param name="Enabled">入力可ならtrue</param>
-        private void SelectEnabled(bool Enabled)
+        /// <param name="enabled">入力可ならtrue</param>
+        private void SelectEnabled(bool enabled)
         {
             //範囲指定検索
-            this.splitContainerMain.Panel1.Enabled = Enabled;
+            this.splitContainerMain.Panel1.Enabled = enabled;
 
             //印刷ボタン
-            this.buttonZenginPrint.Enabled = Enabled;
+            this.buttonZenginPrint.Enabled = enabled;
 
             //プレビューボタン
-            this.buttonZenginSave.Enabled = Enabled;
+            this.buttonZenginSave.Enabled = enabled;
         }
 
         /// <summary>
@@ -691,17 +691,7 @@ namespace Ladybird.Main
             bool isZenkakuOK = isZenkaku(str);
             bool isHankakuOK = isHankaku(str);
 
-            bool flg = false;
-
-            if (!isZenkakuOK)
-            {
-                if (isHankakuOK)
-                {
-                    flg = true;
-                }
-            }
-
-            return flg;
+            return !isZenkakuOK && isHankakuOK;
         }
 
         /// <summary>
@@ -712,8 +702,7 @@ namespace Ladybird.Main
         public static bool isZenkaku(string str)
         {
             // Every character must take two bytes, so 3 characters pass only at 6 bytes.
-            int cnt = sjisEnc.GetByteCount(str);
-            return cnt == str.Length * 2;
+            return sjisEnc.GetByteCount(str) == str.Length * 2;
         }
 
         /// <summary>
@@ -724,8 +713,7 @@ namespace Ladybird.Main
         public static bool isHankaku(string str)
         {
             // Every character must take one byte, so 3 characters pass only at 3 bytes.
-            int cnt = sjisEnc.GetByteCount(str);
-            return cnt == str.Length;
+            return sjisEnc.GetByteCount(str) == str.Length;
         }
 
         /// <summary>
@@ -733,8 +721,8 @@ namespace Ladybird.Main
         /// </summary>
         private void SetSyoribi()
         {
-            int baseY = int.Parse(this.jpGGYYMMControl1.GetValue("yyyy").ToString());
-            int baseM = int.Parse(this.jpGGYYMMControl1.GetValue("MM").ToString());
+            int baseY = int.Parse(this.jpGGYYMMControl1.GetValue("yyyy"));
+            int baseM = int.Parse(this.jpGGYYMMControl1.GetValue("MM"));
             int baseD = 1;
             // The base is always the first day of the searched month; the debit day is applied
             // below.
@@ -756,8 +744,8 @@ namespace Ladybird.Main
 
             int inputDay = -1;
             int saiInputDay = -1;
-            DateTime dtIpitalControl = dtJpControl;
-            DateTime dtSaiControl = dtJpControl;
+            DateTime dtSyoribi = dtJpControl;
+            DateTime dtSaiSyoribi = dtJpControl;
 
             if (this.workingConfigData_.HIKIOTOSHI_DAY != "")
             {
@@ -776,17 +764,17 @@ namespace Ladybird.Main
                 // day 31 in a 30-day month gives the 30th.
                 if (Utility.GetGetumatsu(dtJpControl.Year, dtJpControl.Month) < inputDay) //月末より大きな数
                 {
-                    dtIpitalControl = new DateTime(dtJpControl.Year, dtJpControl.Month, Utility.GetGetumatsu(dtJpControl.Year, dtJpControl.Month));
+                    dtSyoribi = new DateTime(dtJpControl.Year, dtJpControl.Month, Utility.GetGetumatsu(dtJpControl.Year, dtJpControl.Month));
                 }
                 else
                 {
-                    dtIpitalControl = new DateTime(dtJpControl.Year, dtJpControl.Month, inputDay);
+                    dtSyoribi = new DateTime(dtJpControl.Year, dtJpControl.Month, inputDay);
                 }
             }
             else
             {
                 // With no first debit day set, today is used.
-                dtIpitalControl = DateTime.Today;
+                dtSyoribi = DateTime.Today;
             }
 
             //２度目の引落し日
@@ -803,21 +791,21 @@ namespace Ladybird.Main
 
                 if (Utility.GetGetumatsu(dtJpControl.Year, dtJpControl.Month) < saiInputDay) //月末より大きな数
                 {
-                    dtSaiControl = new DateTime(dtJpControl.Year, dtJpControl.Month, Utility.GetGetumatsu(dtJpControl.Year, dtJpControl.Month));
+                    dtSaiSyoribi = new DateTime(dtJpControl.Year, dtJpControl.Month, Utility.GetGetumatsu(dtJpControl.Year, dtJpControl.Month));
                 }
                 else
                 {
-                    dtSaiControl = new DateTime(dtJpControl.Year, dtJpControl.Month, saiInputDay);
+                    dtSaiSyoribi = new DateTime(dtJpControl.Year, dtJpControl.Month, saiInputDay);
                 }
             }
             else
             {
-                dtSaiControl = DateTime.Today;
+                dtSaiSyoribi = DateTime.Today;
             }
 
             //ゆうちょ銀行設定
-            this.jpGGYYMMDDControlSyoribi.SetValue(dtIpitalControl);
-            this.jpGGYYMMDDControlSaiSyoribi.SetValue(dtSaiControl);
+            this.jpGGYYMMDDControlSyoribi.SetValue(dtSyoribi);
+            this.jpGGYYMMDDControlSaiSyoribi.SetValue(dtSaiSyoribi);
 
             // Both dates are set either way; the re-processing date is editable only when
             // KINYU_YUTYO_SAISYORI is "1".
@@ -1003,18 +991,18 @@ namespace Ladybird.Main
             this.checkBoxUsePatKinyu.Enabled = this.radioButtonZengin.Checked;
 
             //全銀化チェックによる項目表示切り替え
-            bool changeZengin = true;
-            // changeZengin is true when Zengin is not chosen. The print controls follow it, and
+            bool notZengin = true;
+            // notZengin is true when Zengin is not chosen. The print controls follow it, and
             // the Zengin controls follow its opposite.
             if (this.radioButtonZengin.Checked)
             {
-                changeZengin = false;
+                notZengin = false;
             }
 
             //全銀協フォーマット変換のチェックによる、防御処理
-            this.labelHakkou.Visible = changeZengin;
-            this.jpGGYYMMDDControl1.Visible = changeZengin;
-            this.labelRyousyu.Visible = changeZengin;
+            this.labelHakkou.Visible = notZengin;
+            this.jpGGYYMMDDControl1.Visible = notZengin;
+            this.labelRyousyu.Visible = notZengin;
 
             if (this.radioButtonPrintSeikyuu.Checked)
             {
@@ -1040,24 +1028,24 @@ namespace Ladybird.Main
                 this.toolTip1.SetToolTip(this.dataGridViewPrintList, "選択した利用者が全銀協ファイルフォーマット準拠のファイルイメージ作成の対象になります。");
             }
             //全銀協フォーマット変換は非表示項目のため無効にしておく
-            this.checkBoxRyousyuEmpty.Visible = changeZengin;
-            this.jpGGYYMMDDRyousyubi.Visible = changeZengin;
-            this.checkBoxEmptyDate.Visible = changeZengin;
-            this.checkBoxPrintCopy.Visible = changeZengin;
+            this.checkBoxRyousyuEmpty.Visible = notZengin;
+            this.jpGGYYMMDDRyousyubi.Visible = notZengin;
+            this.checkBoxEmptyDate.Visible = notZengin;
+            this.checkBoxPrintCopy.Visible = notZengin;
 
             //全銀協フォーマット変換のチェックボックスと逆にしておく
-            this.label3.Visible = !changeZengin;
-            this.jpGGYYMMDDControlSyoribi.Visible = !changeZengin;
-            this.label4.Visible = !changeZengin;
-            this.jpGGYYMMDDControlSaiSyoribi.Visible = !changeZengin;
-            this.label5.Visible = !changeZengin;
-            this.comboBoxShinkiKubun.Visible = !changeZengin;
+            this.label3.Visible = !notZengin;
+            this.jpGGYYMMDDControlSyoribi.Visible = !notZengin;
+            this.label4.Visible = !notZengin;
+            this.jpGGYYMMDDControlSaiSyoribi.Visible = !notZengin;
+            this.label5.Visible = !notZengin;
+            this.comboBoxShinkiKubun.Visible = !notZengin;
 
-            this.label6.Visible = !changeZengin;
+            this.label6.Visible = !notZengin;
 
-            this.buttonPrint.Visible = changeZengin;
-            this.buttonPreview.Visible = changeZengin;
-            this.buttonZenginMake.Visible = !changeZengin;
+            this.buttonPrint.Visible = notZengin;
+            this.buttonPreview.Visible = notZengin;
+            this.buttonZenginMake.Visible = !notZengin;
 
             //全銀銀型が切り替わった際のラベル表示切り替え
             if (this.radioButtonZengin.Checked)
@@ -1137,8 +1125,8 @@ namespace Ladybird.Main
         {
             DataGridView dgv = this.dataGridViewPrintList;
             this.buttonZenginMake.Enabled = false;
-            this.buttonPrint.Enabled = (dgv.SelectedRows.Count > 0 ? true : false);
-            this.buttonPreview.Enabled = (dgv.SelectedRows.Count > 0 ? true : false);
+            this.buttonPrint.Enabled = dgv.SelectedRows.Count > 0;
+            this.buttonPreview.Enabled = dgv.SelectedRows.Count > 0;
 
             if (this.radioButtonZengin.Checked)
             {
@@ -1147,7 +1135,7 @@ namespace Ladybird.Main
                 {
                     this.ZenginDispStatus(enumZenginStatus_.ZENGIN_STATUS_LIST, "");
                 }
-                this.buttonZenginMake.Enabled = (this.dataGridViewPrintList.SelectedRows.Count > 0 ? true : false);
+                this.buttonZenginMake.Enabled = this.dataGridViewPrintList.SelectedRows.Count > 0;
             }
             else
             {
@@ -1230,7 +1218,7 @@ namespace Ladybird.Main
             {
                 foreach (DataGridViewRow r in this.dataGridViewPrintList.Rows)
                 {
-                    r.Selected = (r.Selected ? false : true);
+                    r.Selected = !r.Selected;
                 }
             }
             else
@@ -1276,7 +1264,7 @@ namespace Ladybird.Main
 
         public void Preview()
         {
-            this.Print2(delegate(DS_Riyouryou dsRiyouryou, int hikae)
+            this.PrintCrystal(delegate(DS_Riyouryou dsRiyouryou, int hikae)
             {
                 Ladybird.Print.Form frm = new Ladybird.Print.Form(this);
 

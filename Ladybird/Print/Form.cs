@@ -102,9 +102,7 @@ namespace Ladybird.Print
                 // matches list index i.
                 foreach (SelectedRiyousyaItem item in selectedRiyousyaList_)
                 {
-                    string w;
-                    w = item.Rino + "  " + item.Name;
-                    comboBoxRiyousya.Items.Add(w);
+                    comboBoxRiyousya.Items.Add(item.Rino + "  " + item.Name);
                 }
                 // While the combo is disabled, its SelectedIndexChanged handler returns at once,
                 // so setting the index here does not reload and re-preview recursively.
@@ -206,7 +204,7 @@ namespace Ladybird.Print
             // has another type, the as-cast yields null and the assignments below throw.
             TextObject textObj       = cr.ReportDefinition.ReportObjects["Text利用日"]     as TextObject;
             FieldObject fieldObj     = cr.ReportDefinition.ReportObjects["Field利用日"]    as FieldObject;
-            TextObject kaisyakuAndan = cr.ReportDefinition.ReportObjects["Text案内文"]     as TextObject;
+            TextObject annaibunObj   = cr.ReportDefinition.ReportObjects["Text案内文"]     as TextObject;
 
             // false selects the invoice settings (SEIKYUU_*), true the receipt settings
             // (RYOUSYUU_*). Only "1" keeps the service-date caption. Any other value, null
@@ -220,7 +218,7 @@ namespace Ladybird.Print
                     fieldObj.Top = textObj.Top;
                     fieldObj.Height = 950;
                 }
-                kaisyakuAndan.Text = config_.SEIKYUU_SEIKYUU_COMMENT;
+                annaibunObj.Text = config_.SEIKYUU_SEIKYUU_COMMENT;
             }
             else
             {
@@ -230,7 +228,7 @@ namespace Ladybird.Print
                     fieldObj.Top = textObj.Top;
                     fieldObj.Height = 950;
                 }
-                kaisyakuAndan.Text = config_.RYOUSYUU_SEIKYUU_COMMENT;
+                annaibunObj.Text = config_.RYOUSYUU_SEIKYUU_COMMENT;
             }
 
             //大フォント行の開始位置
@@ -245,7 +243,7 @@ namespace Ladybird.Print
             {
                 if (ryousyuPrint_ == false)
                 {
-                    if (item.DIV_ == "1")
+                    if (item.DIV_ == FontSizeList.FONT_DIV_TYPE_SEIKYU)
                     {
                         //請求先行の場合
                         if (item.TARGET_NO_ == "01")
@@ -291,7 +289,7 @@ namespace Ladybird.Print
                 }
                 else
                 {
-                    if (item.DIV_ == "2")
+                    if (item.DIV_ == FontSizeList.FONT_DIV_TYPE_RYOUSYU)
                     {
                         if (item.TARGET_NO_ == "01")
                         {
@@ -569,9 +567,9 @@ namespace Ladybird.Print
                 labelCnt.Text = (comboBoxRiyousya.SelectedIndex + 1).ToString().PadLeft(3)
                     + "/" + comboBoxRiyousya.Items.Count.ToString().PadLeft(3);
                 SelectedRiyousyaItem item = selectedRiyousyaList_[idx];
-                // Preview2 supplies the dataset for this client's Csid and Seino with the current
+                // GetPreviewData supplies the dataset for this client's Csid and Seino with the current
                 // hikae_ setting.
-                ds_ = parent_.Preview2(item.Csid, item.Seino, hikae_);
+                ds_ = parent_.GetPreviewData(item.Csid, item.Seino, hikae_);
                 Preview();
             }
             InputEnabled(true);
@@ -594,7 +592,7 @@ namespace Ladybird.Print
                 labelCnt.Text = (comboBoxRiyousya.SelectedIndex + 1).ToString().PadLeft(3)
                     + "/" + comboBoxRiyousya.Items.Count.ToString().PadLeft(3);
             }
-            ds_ = parent_.Preview2(item.Csid, item.Seino, hikae_);
+            ds_ = parent_.GetPreviewData(item.Csid, item.Seino, hikae_);
             Preview();
             InputEnabled(true);
             // Disabling the form moved focus away, so it is put back on the button for repeated
@@ -618,7 +616,7 @@ namespace Ladybird.Print
                 labelCnt.Text = (comboBoxRiyousya.SelectedIndex + 1).ToString().PadLeft(3)
                     + "/" + comboBoxRiyousya.Items.Count.ToString().PadLeft(3);
             }
-            ds_ = parent_.Preview2(item.Csid, item.Seino, hikae_);
+            ds_ = parent_.GetPreviewData(item.Csid, item.Seino, hikae_);
             Preview();
             InputEnabled(true);
             buttonNext.Focus();
