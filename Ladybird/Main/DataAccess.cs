@@ -286,7 +286,7 @@ namespace Ladybird.Main
                 // env_no is the index in envList. The final order by uses it to keep each
                 // environment's rows together.
                 sb2.Append(i.ToString() + " as env_no, ");
-                sb2.Append("'" + envList[i].ENV_NAME.ToString() + "' as env_name, ");
+                sb2.Append("'" + envList[i].ENV_NAME + "' as env_name, ");
                 sb2.Append(" risei.*, ");
                 sb2.Append(" chiikikubun_mst.name as chiikikubun_name, ");
                 // bunshi is shown with a point after two digits. For example, "1090" becomes
@@ -444,7 +444,7 @@ namespace Ladybird.Main
 
                     sb3.Append(" select ");
                     sb3.Append(" '" + i + "' as env_no, ");
-                    sb3.Append("'" + envList[i].ENV_NAME.ToString() + "' as env_name, ");
+                    sb3.Append("'" + envList[i].ENV_NAME + "' as env_name, ");
                     sb3.Append(" csid, ");
                     sb3.Append(" seidate, ");
                     sb3.Append(" seino, ");
@@ -738,7 +738,7 @@ namespace Ladybird.Main
 
                 sb2.Append(" select ");
                 sb2.Append(i.ToString() + " as env_no, ");
-                sb2.Append("'" + envList[i].ENV_NAME.ToString() + "' as env_name, ");
+                sb2.Append("'" + envList[i].ENV_NAME + "' as env_name, ");
                 sb2.Append(" ryousyuu.*, ");
                 // The receipt sdate and edate are repeated under the names the invoice detail
                 // uses, so both detail tables expose sriyoudate and eriyoudate.
@@ -954,7 +954,7 @@ namespace Ladybird.Main
 
                     sb3.Append(" select ");
                     sb3.Append(" '" + i + "' as env_no, ");
-                    sb3.Append("'" + envList[i].ENV_NAME.ToString() + "' as env_name, ");
+                    sb3.Append("'" + envList[i].ENV_NAME + "' as env_name, ");
                     sb3.Append(" csid, ");
                     sb3.Append(" seiyymm, ");
                     sb3.Append(" seino, ");
@@ -1119,7 +1119,7 @@ namespace Ladybird.Main
                     }
 
                     tmp_sql += "sikibetu_mst.service_id = '";
-                    tmp_sql += servicetypelist[j].ToString();
+                    tmp_sql += servicetypelist[j];
                     tmp_sql += "' ";
                 }
                 if (tmp_sql != "")
@@ -1159,7 +1159,7 @@ namespace Ladybird.Main
                     {
                         for (int k = 0; k < servicetypelist.Count; k++)
                         {
-                            if (dt.Rows[j]["service_id"].ToString() == servicetypelist[k].ToString())
+                            if (dt.Rows[j]["service_id"].ToString() == servicetypelist[k])
                             {
                                 // DBNull.ToString() gives "", so this catches null codes as well
                                 // as empty ones.

@@ -48,11 +48,11 @@ namespace Ladybird.Main
                 {
                     // PadLeft never shortens its input. A value longer than 4 characters is kept
                     // whole and widens the record.
-                    HikiotoshiBankCode_ = value.PadLeft(4, '0');
+                    HikiotoshiBankCode_ = value.PadLeft(ITEM_02_LENGTH, '0');
                 }
                 else
                 {
-                    HikiotoshiBankCode_ = value.PadLeft(4, ' ');
+                    HikiotoshiBankCode_ = value.PadLeft(ITEM_02_LENGTH, ' ');
                 }
             }
         }
@@ -66,7 +66,7 @@ namespace Ladybird.Main
             get { return HikiotoshiBankYomi_; }
             // The reading is left-aligned and space-filled to 15, so "ABC" becomes "ABC" plus 12
             // spaces. Longer input is not cut.
-            set { HikiotoshiBankYomi_ = value.PadRight(15, ' '); }
+            set { HikiotoshiBankYomi_ = value.PadRight(ITEM_03_LENGTH, ' '); }
         }
 
         /// <summary>
@@ -82,11 +82,11 @@ namespace Ladybird.Main
                 // and a blank value becomes three spaces.
                 if (value.Trim() != "")
                 {
-                    HikiotoshiBranchCode_ = value.PadLeft(3, '0');
+                    HikiotoshiBranchCode_ = value.PadLeft(ITEM_04_LENGTH, '0');
                 }
                 else
                 {
-                    HikiotoshiBranchCode_ = value.PadLeft(3, ' ');
+                    HikiotoshiBranchCode_ = value.PadLeft(ITEM_04_LENGTH, ' ');
                 }
             }
         }
@@ -98,7 +98,7 @@ namespace Ladybird.Main
         public string HikiotoshiBranchYomi
         {
             get { return HikiotoshiBranchYomi_; }
-            set { HikiotoshiBranchYomi_ = value.PadRight(15, ' '); }
+            set { HikiotoshiBranchYomi_ = value.PadRight(ITEM_05_LENGTH, ' '); }
         }
 
         /// <summary>
@@ -115,7 +115,7 @@ namespace Ladybird.Main
             get { return YokinSyumoku_; }
             // This pads an empty value to one space. Any value of one or more characters passes
             // through unchanged.
-            set { YokinSyumoku_ = value.PadLeft(1, ' '); }
+            set { YokinSyumoku_ = value.PadLeft(ITEM_07_LENGTH, ' '); }
         }
 
         /// <summary>
@@ -131,11 +131,11 @@ namespace Ladybird.Main
                 // "0001234". A blank one becomes 7 spaces.
                 if (value.Trim()!="")
                 {
-                    KouzaNo_ = value.PadLeft(7, '0');
+                    KouzaNo_ = value.PadLeft(ITEM_08_LENGTH, '0');
                 }
                 else
                 {
-                    KouzaNo_ = value.PadLeft(7, ' ');
+                    KouzaNo_ = value.PadLeft(ITEM_08_LENGTH, ' ');
                 }
             }
         }
@@ -182,7 +182,7 @@ namespace Ladybird.Main
         {
             get { return ShinkiCode_; }
             // This pads an empty value to one space, the same as the deposit type.
-            set { ShinkiCode_ = value.PadLeft(1,' '); }
+            set { ShinkiCode_ = value.PadLeft(ITEM_11_LENGTH,' '); }
         }
 
         /// <summary>
@@ -322,15 +322,15 @@ namespace Ladybird.Main
         {
             // The filler fields are built by padding an empty string, so they come out as 4 and 8
             // spaces.
-            String NullByte = "";
+            String empty = "";
             // "2" is the record type of a data record. The trailer uses "8" and the end record
             // uses "9".
-            DataKubun_ = "2";
+            DataKubun_ = DATA_KUBUN_DATA;
             HikiotoshiBankCode_ = "";
             HikiotoshiBankYomi_ = "";
             HikiotoshiBranchCode_ = "";
             HikiotoshiBranchYomi_ = "";
-            Dummy1_ = NullByte.PadLeft(4, ' ');
+            Dummy1_ = empty.PadLeft(ITEM_06_LENGTH, ' ');
             YokinSyumoku_ = "";
             KouzaNo_ = "";
             YokinsyaMei_ = "";
@@ -340,7 +340,7 @@ namespace Ladybird.Main
             // The result code starts as "0" so that a newly built record carries a one-character
             // value.
             FurikaeKekkaCode_ = "0";
-            Dummy2_ = NullByte.PadLeft(8, ' ');
+            Dummy2_ = empty.PadLeft(ITEM_14_LENGTH, ' ');
             KetaError_ = 0;
             // Error starts empty. ZenginFormatDataList treats every value except "0" as an error,
             // so records built here count as errors until Error is set to "0".
@@ -406,11 +406,11 @@ namespace Ladybird.Main
         /// <summary>
         /// 全銀ﾌｫｰﾏｯﾄのバイト列に変換する
         /// </summary>
-        /// <param name="FormatCr">改行の種類</param>
-        public byte[] GetByteData(int FormatCr)
+        /// <param name="formatCrType">改行の種類</param>
+        public byte[] GetByteData(int formatCrType)
         {
             int ItemIndex = 0;
-            int BufferLen = GetBufferLen(FormatCr);
+            int BufferLen = GetBufferLen(formatCrType);
             System.Text.Encoding SjisEnc = System.Text.Encoding.GetEncoding("Shift_JIS");
             // A new byte array is all zeros. Any field that is skipped, or that encodes to fewer
             // bytes than its width, leaves zero bytes in its place.
@@ -581,9 +581,9 @@ namespace Ladybird.Main
                     ItemIndex += ITEM_14_LENGTH;
                 }
 
-                // This appends "\n" or "\r\n" as FormatCr selects. Any other value leaves the
+                // This appends "\n" or "\r\n" as formatCrType selects. Any other value leaves the
                 // record with no line break.
-                switch (FormatCr)
+                switch (formatCrType)
                 {
                     case (int)CrDefineData.CR_LF: // LF
                         tmpBuffer = SjisEnc.GetBytes("\n");
@@ -599,9 +599,9 @@ namespace Ladybird.Main
             }
             catch (Exception ex)
             {
-                string strMassage;
-                strMassage = tmpErr + Environment.NewLine + Environment.NewLine + ex.ToString() + " " + ex.StackTrace.ToString();
-                System.Windows.Forms.MessageBox.Show(strMassage, "確認", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                string strMessage;
+                strMessage = tmpErr + Environment.NewLine + Environment.NewLine + ex.ToString() + " " + ex.StackTrace;
+                System.Windows.Forms.MessageBox.Show(strMessage, "確認", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 // Rethrown, so the partly written record is never saved.
                 throw;
             }
@@ -628,8 +628,7 @@ namespace Ladybird.Main
         }
         public void add(byte[] buffer)
         {
-            ZenginFormatData LItem = new ZenginFormatData(buffer);
-            this.Add(LItem);
+            this.Add(new ZenginFormatData(buffer));
         }
         /// <summary>
         /// This returns 1 if any record has a length error and 0 otherwise. An empty list gives 0.
@@ -789,20 +788,20 @@ namespace Ladybird.Main
         /// </summary>
         public void Clear()
         {
-            string NullByte = "";
+            string empty = "";
             // "8" is the record type of the trailer.
-            DataKubun_ = "8";
+            DataKubun_ = DATA_KUBUN_TRAILER;
             // The total count and total amount stay empty until SetPrice is called. If they are
             // empty, GetByteData skips them and leaves zero bytes in their place.
             GoukeiKensuu_ = "";
             GoukeiKingaku_ = "";
             // The debited and failed totals start as all-zero digit strings of their set widths:
             // 6, 12, 6 and 12.
-            FurikaeZumiKensuu_ = NullByte.PadLeft(6, '0');
-            FurikaeZumiKingaku_ = NullByte.PadLeft(12, '0');
-            FurikaeFunouKensuu_ = NullByte.PadLeft(6, '0');
-            FurikaeFunouKingaku_ = NullByte.PadLeft(12, '0');
-            Dummy_ = NullByte.PadLeft(ITEM_08_LENGTH, ' ');
+            FurikaeZumiKensuu_ = empty.PadLeft(ITEM_04_LENGTH, '0');
+            FurikaeZumiKingaku_ = empty.PadLeft(ITEM_05_LENGTH, '0');
+            FurikaeFunouKensuu_ = empty.PadLeft(ITEM_06_LENGTH, '0');
+            FurikaeFunouKingaku_ = empty.PadLeft(ITEM_07_LENGTH, '0');
+            Dummy_ = empty.PadLeft(ITEM_08_LENGTH, ' ');
         }
 
         /// <summary>
@@ -844,11 +843,11 @@ namespace Ladybird.Main
         /// <summary>
         /// 全銀ﾌｫｰﾏｯﾄのバイト列に変換する
         /// </summary>
-        /// <param name="FormatCr">改行の種類</param>
-        public byte[] GetByteData(int FormatCr)
+        /// <param name="formatCrType">改行の種類</param>
+        public byte[] GetByteData(int formatCrType)
         {
             int ItemIndex = 0;
-            int BufferLen = GetBufferLen(FormatCr);
+            int BufferLen = GetBufferLen(formatCrType);
             System.Text.Encoding SjisEnc = System.Text.Encoding.GetEncoding("Shift_JIS");
             // This follows the same layout rules as the data record. An empty field leaves zero
             // bytes across its width, and offsets move by encoded byte length.
@@ -947,7 +946,7 @@ namespace Ladybird.Main
                     ItemIndex += ITEM_08_LENGTH;
                 }
 
-                switch (FormatCr)
+                switch (formatCrType)
                 {
                     case (int)CrDefineData.CR_LF: // LF
                         tmpBuffer = SjisEnc.GetBytes("\n");
@@ -963,9 +962,9 @@ namespace Ladybird.Main
             }
             catch (Exception ex)
             {
-                string strMassage;
-                strMassage = tmpErr + Environment.NewLine + Environment.NewLine + Environment.NewLine + ex.ToString() + " " + ex.StackTrace.ToString();
-                System.Windows.Forms.MessageBox.Show(strMassage, "確認", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                string strMessage;
+                strMessage = tmpErr + Environment.NewLine + Environment.NewLine + Environment.NewLine + ex.ToString() + " " + ex.StackTrace;
+                System.Windows.Forms.MessageBox.Show(strMessage, "確認", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
             return buffer;
         }
@@ -977,8 +976,8 @@ namespace Ladybird.Main
         /// </summary>
         public void SetPrice(int Kensuu, int price)
         {
-            GoukeiKensuu_ = Kensuu.ToString().PadLeft(6, '0');
-            GoukeiKingaku_ = price.ToString().PadLeft(12, '0');
+            GoukeiKensuu_ = Kensuu.ToString().PadLeft(ITEM_02_LENGTH, '0');
+            GoukeiKingaku_ = price.ToString().PadLeft(ITEM_03_LENGTH, '0');
         }
 
     }
@@ -1015,11 +1014,11 @@ namespace Ladybird.Main
         /// </summary>
         public void Clear()
         {
-            string NullByte = "";
+            string empty = "";
             // "9" is the record type of the end record.
-            DataKubun_ = "9";
+            DataKubun_ = DATA_KUBUN_END;
             // The filler is 119 spaces.
-            Dummy_ = NullByte.PadLeft(ITEM_02_LENGTH, ' ');
+            Dummy_ = empty.PadLeft(ITEM_02_LENGTH, ' ');
         }
 
         /// <summary>
@@ -1041,11 +1040,11 @@ namespace Ladybird.Main
         /// <summary>
         /// 全銀ﾌｫｰﾏｯﾄのバイト列に変換する
         /// </summary>
-        /// <param name="FormatCr">改行の種類</param>
-        public byte[] GetByteData(int FormatCr)
+        /// <param name="formatCrType">改行の種類</param>
+        public byte[] GetByteData(int formatCrType)
         {
             int ItemIndex = 0;
-            int BufferLen = GetBufferLen(FormatCr);
+            int BufferLen = GetBufferLen(formatCrType);
             System.Text.Encoding SjisEnc = System.Text.Encoding.GetEncoding("Shift_JIS");
             byte[] buffer = new byte[BufferLen];
             byte[] tmpBuffer;
@@ -1063,7 +1062,7 @@ namespace Ladybird.Main
                 tmpBuffer = SjisEnc.GetBytes(Dummy_);
                 System.Array.Copy(tmpBuffer, 0, buffer, ItemIndex, tmpBuffer.Length);
                 ItemIndex += tmpBuffer.Length;
-                switch (FormatCr)
+                switch (formatCrType)
                 {
                     case (int)CrDefineData.CR_LF: // LF
                         tmpBuffer = SjisEnc.GetBytes("\n");
@@ -1079,9 +1078,9 @@ namespace Ladybird.Main
             }
             catch (Exception ex)
             {
-                string strMassage;
-                strMassage = tmpErr + Environment.NewLine + Environment.NewLine + Environment.NewLine + Environment.NewLine + ex.ToString() + " " + ex.StackTrace.ToString();
-                System.Windows.Forms.MessageBox.Show(strMassage, "確認", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                string strMessage;
+                strMessage = tmpErr + Environment.NewLine + Environment.NewLine + Environment.NewLine + Environment.NewLine + ex.ToString() + " " + ex.StackTrace;
+                System.Windows.Forms.MessageBox.Show(strMessage, "確認", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
             return buffer;
         }

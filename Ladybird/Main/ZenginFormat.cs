@@ -60,7 +60,7 @@ namespace Ladybird.Main
                 }
                 else
                 {
-                    this.FormatCrType = 2;
+                    this.FormatCrType = (int)CrDefineData.CRLF;
                 }
             }
         }
@@ -124,7 +124,7 @@ namespace Ladybird.Main
             // 2, so a new instance starts with the flag off and the type at 2.
             this.FormatCr = false;
             this.FormatEof = false;
-            this.FormatCrType = 2;
+            this.FormatCrType = (int)CrDefineData.CRLF;
         }
 
         /// <summary>
@@ -162,17 +162,17 @@ namespace Ladybird.Main
         {
             // Builds the MMDD field from the month and day, zero-padded. For example, month "3"
             // and day "5" give "0305".
-            string Kigyou2 = HikiotoshiTuki.PadLeft(2, '0') + HikiotoshiHi.PadLeft(2, '0');
+            string hikiotoshiDay = HikiotoshiTuki.PadLeft(2, '0') + HikiotoshiHi.PadLeft(2, '0');
 
-            string NullKigyou;
+            string hikiotoshiDay2nd;
             // Only the BANK_CODE_YUTYO bank gets the re-transfer date. Every other bank, and a
             // Yucho request with no re-transfer month or day, gets four spaces so the header width
             // stays fixed.
             if (KinyuBankCode != BANK_CODE_YUTYO)
             {
                 //ゆうちょ銀行以外
-                NullKigyou = "";
-                NullKigyou = NullKigyou.PadLeft(4, ' ');
+                hikiotoshiDay2nd = "";
+                hikiotoshiDay2nd = hikiotoshiDay2nd.PadLeft(4, ' ');
             }
             else
             {
@@ -180,20 +180,20 @@ namespace Ladybird.Main
                 if (SaiHikiotoshiTuki == "" || SaiHikiotoshiHi == "")
                 {
                     //再振替日なし
-                    NullKigyou = "";
-                    NullKigyou = NullKigyou.PadLeft(4, ' ');
+                    hikiotoshiDay2nd = "";
+                    hikiotoshiDay2nd = hikiotoshiDay2nd.PadLeft(4, ' ');
                 }
                 else
                 {
                     //再振替日あり
-                    NullKigyou = SaiHikiotoshiTuki.PadLeft(2, '0') + SaiHikiotoshiHi.PadLeft(2, '0');
+                    hikiotoshiDay2nd = SaiHikiotoshiTuki.PadLeft(2, '0') + SaiHikiotoshiHi.PadLeft(2, '0');
                 }
             }
 
             this.Header_.add(ItakuCode, ItakuYomi,
-                                Kigyou2, KinyuBankCode, KinyuBankYomi,
+                                hikiotoshiDay, KinyuBankCode, KinyuBankYomi,
                                 KinyuBranchCode, KinyuBranchYomi,
-                                KinyuYokinSyumoku, KinyuKozaNo, NullKigyou);
+                                KinyuYokinSyumoku, KinyuKozaNo, hikiotoshiDay2nd);
         }
 
         /// <summary>
@@ -321,11 +321,11 @@ namespace Ladybird.Main
         {
             // The header is 120 bytes. The two bytes after it are read to detect the line-break
             // style, which sets the step size for every following record.
-            int result = 120;
+            int result = RECORD_LENGTH;
 
             this.FormatCr = false;
 
-            byte[] data = new byte[120];
+            byte[] data = new byte[RECORD_LENGTH];
             byte[] cr = new byte[2];
 
             try
@@ -345,12 +345,12 @@ namespace Ladybird.Main
                 // CR LF is tested first, so a lone CR or LF is type 1 and CR LF is type 2.
                 if (cr[0] == 0x0D && cr[1] == 0x0A)
                 {
-                    this.FormatCrType = 2;
+                    this.FormatCrType = (int)CrDefineData.CRLF;
                     this.FormatCr = true;
                 }
                 else if (cr[0] == 0x0A || cr[0] == 0x0D)
                 {
-                    this.FormatCrType = 1;
+                    this.FormatCrType = (int)CrDefineData.CR_LF;
                     this.FormatCr = true;
                 }
 
@@ -360,7 +360,7 @@ namespace Ladybird.Main
                 {
                     fs.Position -= 2;   //ファイルポインタを2byte戻す
                 }
-                else if (this.FormatCrType == 1)
+                else if (this.FormatCrType == (int)CrDefineData.CR_LF)
                 {
                     fs.Position -= 1;   //ファイルポインタを1byte戻す
                     // The return value is the length of one full record including its break: 120,
@@ -368,7 +368,7 @@ namespace Ladybird.Main
                     result += 1;
                     this.FormatCr = true;
                 }
-                else if (this.FormatCrType == 2)
+                else if (this.FormatCrType == (int)CrDefineData.CRLF)
                 {
                     result += 2;
                     this.FormatCr = true;
@@ -409,13 +409,13 @@ namespace Ladybird.Main
                 string Kubun = ByteToStr(data, 0, 1);
                 switch (Kubun)
                 {
-                    case "2":
+                    case DATA_KUBUN_DATA:
                         this.DataLst_.add(data);
                         break;
-                    case "8":
+                    case DATA_KUBUN_TRAILER:
                         this.Trailer_.ByteToItem(data);
                         break;
-                    case "9":
+                    case DATA_KUBUN_END:
                         this.End_.ByteToItem(data);
                         break;
                 }
@@ -579,8 +579,7 @@ namespace Ladybird.Main
                 {
                     Encoding enc = Encoding.GetEncoding("Shift_JIS");
 
-                    byte[] data = new byte[1];
-                    data = enc.GetBytes(((char)0x1A).ToString());
+                    byte[] data = enc.GetBytes(((char)0x1A).ToString());
                     fs.Write(data, 0, data.Length);
                 }
                 catch (Exception e)
@@ -633,7 +632,7 @@ namespace Ladybird.Main
                             // A header shorter than 120 bytes, or a file under 480 bytes (four
                             // 120-byte records: header, data, trailer, end), is treated as having
                             // no usable data.
-                            if (hdrRead < 120)
+                            if (hdrRead < RECORD_LENGTH)
                             {
                                 //ヘッダのデータがない
 
@@ -647,7 +646,7 @@ namespace Ladybird.Main
                             }
                             else
                             {
-                                if (this.Header_.DataKubun != "1")
+                                if (this.Header_.DataKubun != DATA_KUBUN_HEADER)
                                 {
                                     //1:旧口座登録データ
 
@@ -743,7 +742,7 @@ namespace Ladybird.Main
                         }
                         else
                         {
-                            if (hdrRead < 120)
+                            if (hdrRead < RECORD_LENGTH)
                             {
                                 //ヘッダのデータがない
 
@@ -757,7 +756,7 @@ namespace Ladybird.Main
                             }
                             else
                             {
-                                if (this.Header_.DataKubun != "1")
+                                if (this.Header_.DataKubun != DATA_KUBUN_HEADER)
                                 {
                                     //1:旧口座登録データ
 

@@ -42,17 +42,17 @@ namespace Ladybird.Main
             return Encoding.GetEncoding(932).GetString(tbData).Trim(trimChars);
         }
 
-        public int GetBufferLen(int FormatCr)
+        public int GetBufferLen(int formatCrType)
         {
             int bufferLen = RECORD_LENGTH;
-            // FormatCr 1 reserves one byte for LF and 2 reserves two for CRLF, giving 121 and 122.
+            // formatCrType 1 reserves one byte for LF and 2 reserves two for CRLF, giving 121 and 122.
             // Any other value gives the bare 120.
-            switch (FormatCr)
+            switch (formatCrType)
             {
-                case 1:
+                case (int)CrDefineData.CR_LF:
                     bufferLen = bufferLen + 1;
                     break;
-                case 2:
+                case (int)CrDefineData.CRLF:
                     bufferLen = bufferLen + 2;
                     break;
             }

@@ -163,30 +163,28 @@ namespace Ladybird.Main
             if (this.ItakuYomi_.Length < ITEM_05_LENGTH)
                 this.KetaError_ = this.KetaError_ | 16;
 
-            // The literals 4, 4, 15, 3, 1 and 4 in this method equal the item constants for those
-            // fields and have to change with them.
-            if (this.HikiotoshiDay_.Length < 4)
+            if (this.HikiotoshiDay_.Length < ITEM_06_LENGTH)
                 this.KetaError_ = this.KetaError_ | 32;
 
-            if (this.KinyuBankCode_.Length < 4)
+            if (this.KinyuBankCode_.Length < ITEM_07_LENGTH)
                 this.KetaError_ = this.KetaError_ | 64;
 
-            if (this.KinyuBankYomi_.Length < 15)
+            if (this.KinyuBankYomi_.Length < ITEM_08_LENGTH)
                 this.KetaError_ = this.KetaError_ | 128;
 
-            if (this.KinyuBranchCode_.Length < 3)
+            if (this.KinyuBranchCode_.Length < ITEM_09_LENGTH)
                 this.KetaError_ = this.KetaError_ | 256;
 
             if (this.KinyuBranchYomi_.Length < ITEM_10_LENGTH)
                 this.KetaError_ = this.KetaError_ | 512;
 
-            if (this.KinyuYokinSyumoku_.Length < 1)
+            if (this.KinyuYokinSyumoku_.Length < ITEM_11_LENGTH)
                 this.KetaError_ = this.KetaError_ | 1024;
 
             if (this.KinyuKozaNo_.Length < ITEM_12_LENGTH)
                 this.KetaError_ = this.KetaError_ | 2048;
 
-            if (this.HikiotoshiDay2nd_.Length < 4)
+            if (this.HikiotoshiDay2nd_.Length < ITEM_13_LENGTH)
                 this.KetaError_ = this.KetaError_ | 4096;
 
             if (this.Dummy_.Length < ITEM_14_LENGTH)
@@ -239,11 +237,11 @@ namespace Ladybird.Main
             // without padding. CheckLength flags them when they are short.
             this.HikiotoshiDay_ = HikiotoshiDayArg;
             this.KinyuBankCode_ = KinyuBankCodeArg;
-            this.KinyuBankYomi_ = KinyuBankYomiArg.PadRight(15, ' ');
+            this.KinyuBankYomi_ = KinyuBankYomiArg.PadRight(ITEM_08_LENGTH, ' ');
             this.KinyuBranchCode_ = KinyuBranchCodeArg;
-            this.KinyuBranchYomi_ = KinyuBranchYomiArg.PadRight(15, ' ');
+            this.KinyuBranchYomi_ = KinyuBranchYomiArg.PadRight(ITEM_10_LENGTH, ' ');
             // An empty value becomes a single space. A non-empty value is unchanged.
-            this.KinyuYokinSyumoku_ = KinyuYokinSyumokuArg.PadLeft(1, ' ');
+            this.KinyuYokinSyumoku_ = KinyuYokinSyumokuArg.PadLeft(ITEM_11_LENGTH, ' ');
             // This is an exact string comparison with "9900", so a code with surrounding spaces
             // takes the first branch.
             if (this.KinyuBankCode_ != BANK_CODE_YUTYO)
@@ -252,9 +250,9 @@ namespace Ladybird.Main
                 // "0012345". A blank or all-space value is space-filled to 7, keeping its own
                 // spaces.
                 if (KinyuKozaNoArg.Trim() != "")
-                    this.KinyuKozaNo_ = KinyuKozaNoArg.PadLeft(7, '0');
+                    this.KinyuKozaNo_ = KinyuKozaNoArg.PadLeft(ITEM_12_LENGTH, '0');
                 else
-                    this.KinyuKozaNo_ = KinyuKozaNoArg.PadLeft(7, ' ');
+                    this.KinyuKozaNo_ = KinyuKozaNoArg.PadLeft(ITEM_12_LENGTH, ' ');
             }
             else
             {
@@ -262,9 +260,9 @@ namespace Ladybird.Main
                 // space-filled to 7. For example "12345" -> "012345" -> "12345" -> "  12345", and
                 // "123456" -> "23456" -> "  23456". A blank value becomes 7 spaces.
                 if (KinyuKozaNoArg.Trim() != "")
-                    this.KinyuKozaNo_ = KinyuKozaNoArg.PadLeft(6, '0').Substring(1).PadLeft(7, ' ');
+                    this.KinyuKozaNo_ = KinyuKozaNoArg.PadLeft(6, '0').Substring(1).PadLeft(ITEM_12_LENGTH, ' ');
                 else
-                    this.KinyuKozaNo_ = KinyuKozaNoArg.Trim().PadLeft(7, ' ');
+                    this.KinyuKozaNo_ = KinyuKozaNoArg.Trim().PadLeft(ITEM_12_LENGTH, ' ');
             }
             this.HikiotoshiDay2nd_ = HikiotoshiDay2ndArg;
             this.Dummy_ = spaces.PadLeft(ITEM_14_LENGTH, ' ');
@@ -347,10 +345,10 @@ namespace Ladybird.Main
         /// advances the offset by its encoded byte count, so each must encode to exactly its item
         /// length for the later fields to land at their offsets.
         /// </summary>
-        public byte[] GetByteData(int FormatCr)
+        public byte[] GetByteData(int formatCrType)
         {
             int wpos = 0;
-            int bufferLen = this.GetBufferLen(FormatCr);
+            int bufferLen = this.GetBufferLen(formatCrType);
             Encoding enc = Encoding.GetEncoding("Shift_JIS");
             byte[] buffer = new byte[bufferLen];
             byte[] data;
@@ -379,7 +377,7 @@ namespace Ladybird.Main
                     wpos = wpos + data.Length;
                 }
                 else
-                    wpos = wpos + 2;
+                    wpos = wpos + ITEM_02_LENGTH;
 
 
                 if ((this.CodeKubun_ != null) && (!this.CodeKubun_.Equals("")))
@@ -423,7 +421,7 @@ namespace Ladybird.Main
                     wpos = wpos + data.Length;
                 }
                 else
-                    wpos = wpos + 4;
+                    wpos = wpos + ITEM_06_LENGTH;
 
 
                 if ((this.KinyuBankCode_ != null) && (!this.KinyuBankCode_.Equals("")))
@@ -434,7 +432,7 @@ namespace Ladybird.Main
                     wpos = wpos + data.Length;
                 }
                 else
-                    wpos = wpos + 4;
+                    wpos = wpos + ITEM_07_LENGTH;
 
 
                 if ((this.KinyuBankYomi_ != null) && (!this.KinyuBankYomi_.Equals("")))
@@ -445,7 +443,7 @@ namespace Ladybird.Main
                     wpos = wpos + data.Length;
                 }
                 else
-                    wpos = wpos + 15;
+                    wpos = wpos + ITEM_08_LENGTH;
 
 
                 if ((this.KinyuBranchCode_ != null) && (!this.KinyuBranchCode_.Equals("")))
@@ -456,7 +454,7 @@ namespace Ladybird.Main
                     wpos = wpos + data.Length;
                 }
                 else
-                    wpos = wpos + 3;
+                    wpos = wpos + ITEM_09_LENGTH;
 
 
                 if ((this.KinyuBranchYomi_ != null) && (!this.KinyuBranchYomi_.Equals("")))
@@ -467,7 +465,7 @@ namespace Ladybird.Main
                     wpos = wpos + data.Length;
                 }
                 else
-                    wpos = wpos + 15;
+                    wpos = wpos + ITEM_10_LENGTH;
 
 
                 if ((this.KinyuYokinSyumoku_ != null) && (!this.KinyuYokinSyumoku_.Equals("")))
@@ -478,7 +476,7 @@ namespace Ladybird.Main
                     wpos = wpos + data.Length;
                 }
                 else
-                    wpos = wpos + 1;
+                    wpos = wpos + ITEM_11_LENGTH;
 
 
                 if ((this.KinyuKozaNo_ != null) && (!this.KinyuKozaNo_.Equals("")))
@@ -500,7 +498,7 @@ namespace Ladybird.Main
                     wpos = wpos + data.Length;
                 }
                 else
-                    wpos = wpos + 4;
+                    wpos = wpos + ITEM_13_LENGTH;
 
 
                 if ((this.Dummy_ != null) && (!this.Dummy_.Equals("")))
@@ -514,15 +512,15 @@ namespace Ladybird.Main
                     wpos = wpos + ITEM_14_LENGTH;
 
                 // The line ending goes after byte 120, into the extra length reserved by
-                // GetBufferLen. Other FormatCr values add nothing.
-                switch (FormatCr)
+                // GetBufferLen. Other formatCrType values add nothing.
+                switch (formatCrType)
                 {
-                    case 1:
+                    case (int)CrDefineData.CR_LF:
                         data = enc.GetBytes("\n");
                         Array.Copy(data, 0, buffer, wpos, data.Length);
                         wpos = wpos + data.Length;
                         break;
-                    case 2:
+                    case (int)CrDefineData.CRLF:
                         data = enc.GetBytes("\r\n");
                         Array.Copy(data, 0, buffer, wpos, data.Length);
                         wpos = wpos + data.Length;
@@ -533,7 +531,7 @@ namespace Ladybird.Main
             {
                 // Any exception, such as fields overrunning the buffer, is shown in a message box
                 // and rethrown, so the partly written buffer is never saved.
-                string s = testData + Environment.NewLine + e.ToString() + " " + e.StackTrace.ToString();
+                string s = testData + Environment.NewLine + e.ToString() + " " + e.StackTrace;
                 System.Windows.Forms.MessageBox.Show(s, "確認", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 throw;
             }
