@@ -36,13 +36,13 @@ namespace Ladybird.Config
                     }
 
                     bool w_isExist = false;
-                    foreach (ConfigData.Env w_Preson in w_ConfigData.ENV_LIST)
+                    foreach (ConfigData.Env w_SavedEnv in w_ConfigData.ENV_LIST)
                     {
                         w_isExist = false;
                         foreach (ConfigData.Env w_Next in this.nextEnvList_)
                         {
-                            if (w_Preson.SYSTEM_ID == w_Next.SYSTEM_ID
-                             && w_Preson.ENV_NAME == w_Next.ENV_NAME)
+                            if (w_SavedEnv.SYSTEM_ID == w_Next.SYSTEM_ID
+                             && w_SavedEnv.ENV_NAME == w_Next.ENV_NAME)
                             {
                                 w_isExist = true;
                                 break;
@@ -151,13 +151,13 @@ namespace Ladybird.Config
                     }
 
                     bool w_isExist = false;
-                    foreach (ConfigData.Env w_Preson in w_ConfigData.ENV_LIST)
+                    foreach (ConfigData.Env w_SavedEnv in w_ConfigData.ENV_LIST)
                     {
                         w_isExist = false;
                         foreach (ConfigData.Env w_Next in this.nextEnvList_)
                         {
-                            if (w_Preson.SYSTEM_ID == w_Next.SYSTEM_ID
-                             && w_Preson.ENV_NAME == w_Next.ENV_NAME)
+                            if (w_SavedEnv.SYSTEM_ID == w_Next.SYSTEM_ID
+                             && w_SavedEnv.ENV_NAME == w_Next.ENV_NAME)
                             {
                                 w_isExist = true;
                                 break;
@@ -367,22 +367,22 @@ namespace Ladybird.Config
             w_ConfigData.FONT_SIZE_LIST.Init();  //マスター登録からの初期化に対応するため、一度初期化しておく
             // Group "1" takes controls 1 to 8 and group "2" takes controls 9 to 16. The item codes
             // run 01 to 08 within each group.
-            w_ConfigData.FONT_SIZE_LIST.SetItem("1", "01", this.configFontTypeControl1.FontName, this.configFontTypeControl1.FontSize);
-            w_ConfigData.FONT_SIZE_LIST.SetItem("1", "02", this.configFontTypeControl2.FontName, this.configFontTypeControl2.FontSize);
-            w_ConfigData.FONT_SIZE_LIST.SetItem("1", "03", this.configFontTypeControl3.FontName, this.configFontTypeControl3.FontSize);
-            w_ConfigData.FONT_SIZE_LIST.SetItem("1", "04", this.configFontTypeControl4.FontName, this.configFontTypeControl4.FontSize);
-            w_ConfigData.FONT_SIZE_LIST.SetItem("1", "05", this.configFontTypeControl5.FontName, this.configFontTypeControl5.FontSize);
-            w_ConfigData.FONT_SIZE_LIST.SetItem("1", "06", this.configFontTypeControl6.FontName, this.configFontTypeControl6.FontSize);
-            w_ConfigData.FONT_SIZE_LIST.SetItem("1", "07", this.configFontTypeControl7.FontName, this.configFontTypeControl7.FontSize);
-            w_ConfigData.FONT_SIZE_LIST.SetItem("1", "08", this.configFontTypeControl8.FontName, this.configFontTypeControl8.FontSize);
-            w_ConfigData.FONT_SIZE_LIST.SetItem("2", "01", this.configFontTypeControl9.FontName, this.configFontTypeControl9.FontSize);
-            w_ConfigData.FONT_SIZE_LIST.SetItem("2", "02", this.configFontTypeControl10.FontName, this.configFontTypeControl10.FontSize);
-            w_ConfigData.FONT_SIZE_LIST.SetItem("2", "03", this.configFontTypeControl11.FontName, this.configFontTypeControl11.FontSize);
-            w_ConfigData.FONT_SIZE_LIST.SetItem("2", "04", this.configFontTypeControl12.FontName, this.configFontTypeControl12.FontSize);
-            w_ConfigData.FONT_SIZE_LIST.SetItem("2", "05", this.configFontTypeControl13.FontName, this.configFontTypeControl13.FontSize);
-            w_ConfigData.FONT_SIZE_LIST.SetItem("2", "06", this.configFontTypeControl14.FontName, this.configFontTypeControl14.FontSize);
-            w_ConfigData.FONT_SIZE_LIST.SetItem("2", "07", this.configFontTypeControl15.FontName, this.configFontTypeControl15.FontSize);
-            w_ConfigData.FONT_SIZE_LIST.SetItem("2", "08", this.configFontTypeControl16.FontName, this.configFontTypeControl16.FontSize);
+            w_ConfigData.FONT_SIZE_LIST.SetItem(FontSizeList.FONT_DIV_TYPE_SEIKYU, "01", this.configFontTypeControl1.FontName, this.configFontTypeControl1.FontSize);
+            w_ConfigData.FONT_SIZE_LIST.SetItem(FontSizeList.FONT_DIV_TYPE_SEIKYU, "02", this.configFontTypeControl2.FontName, this.configFontTypeControl2.FontSize);
+            w_ConfigData.FONT_SIZE_LIST.SetItem(FontSizeList.FONT_DIV_TYPE_SEIKYU, "03", this.configFontTypeControl3.FontName, this.configFontTypeControl3.FontSize);
+            w_ConfigData.FONT_SIZE_LIST.SetItem(FontSizeList.FONT_DIV_TYPE_SEIKYU, "04", this.configFontTypeControl4.FontName, this.configFontTypeControl4.FontSize);
+            w_ConfigData.FONT_SIZE_LIST.SetItem(FontSizeList.FONT_DIV_TYPE_SEIKYU, "05", this.configFontTypeControl5.FontName, this.configFontTypeControl5.FontSize);
+            w_ConfigData.FONT_SIZE_LIST.SetItem(FontSizeList.FONT_DIV_TYPE_SEIKYU, "06", this.configFontTypeControl6.FontName, this.configFontTypeControl6.FontSize);
+            w_ConfigData.FONT_SIZE_LIST.SetItem(FontSizeList.FONT_DIV_TYPE_SEIKYU, "07", this.configFontTypeControl7.FontName, this.configFontTypeControl7.FontSize);
+            w_ConfigData.FONT_SIZE_LIST.SetItem(FontSizeList.FONT_DIV_TYPE_SEIKYU, "08", this.configFontTypeControl8.FontName, this.configFontTypeControl8.FontSize);
+            w_ConfigData.FONT_SIZE_LIST.SetItem(FontSizeList.FONT_DIV_TYPE_RYOUSYU, "01", this.configFontTypeControl9.FontName, this.configFontTypeControl9.FontSize);
+            w_ConfigData.FONT_SIZE_LIST.SetItem(FontSizeList.FONT_DIV_TYPE_RYOUSYU, "02", this.configFontTypeControl10.FontName, this.configFontTypeControl10.FontSize);
+            w_ConfigData.FONT_SIZE_LIST.SetItem(FontSizeList.FONT_DIV_TYPE_RYOUSYU, "03", this.configFontTypeControl11.FontName, this.configFontTypeControl11.FontSize);
+            w_ConfigData.FONT_SIZE_LIST.SetItem(FontSizeList.FONT_DIV_TYPE_RYOUSYU, "04", this.configFontTypeControl12.FontName, this.configFontTypeControl12.FontSize);
+            w_ConfigData.FONT_SIZE_LIST.SetItem(FontSizeList.FONT_DIV_TYPE_RYOUSYU, "05", this.configFontTypeControl13.FontName, this.configFontTypeControl13.FontSize);
+            w_ConfigData.FONT_SIZE_LIST.SetItem(FontSizeList.FONT_DIV_TYPE_RYOUSYU, "06", this.configFontTypeControl14.FontName, this.configFontTypeControl14.FontSize);
+            w_ConfigData.FONT_SIZE_LIST.SetItem(FontSizeList.FONT_DIV_TYPE_RYOUSYU, "07", this.configFontTypeControl15.FontName, this.configFontTypeControl15.FontSize);
+            w_ConfigData.FONT_SIZE_LIST.SetItem(FontSizeList.FONT_DIV_TYPE_RYOUSYU, "08", this.configFontTypeControl16.FontName, this.configFontTypeControl16.FontSize);
 
 
             w_ConfigData.ZENGIN_ENABLE = this.zenginEnable.Value;
@@ -618,8 +618,7 @@ namespace Ladybird.Config
             // means the user declined; the control is focused and the save is abandoned.
             foreach (Control w_ctl in this.workingControlList_)
             {
-                IInput w_Input = (IInput)w_ctl;
-                w_Input.InvokeCheckEvent();
+                ((IInput)w_ctl).InvokeCheckEvent();
 
                 // Dispatch is by exact runtime type name, not by type. A subclass or renamed class
                 // falls to default and is never checked for a blank required value.
@@ -651,8 +650,7 @@ namespace Ladybird.Config
                     {
                         if (w_ctl.Parent.GetType().Name == "TabPage")
                         {
-                            TabPage page_p = (TabPage)w_ctl.Parent;
-                            tabControl1.SelectedTab = page_p;
+                            tabControl1.SelectedTab = (TabPage)w_ctl.Parent;
                         }
                         else if (w_ctl.Parent.Parent != null)
                         {
@@ -664,8 +662,7 @@ namespace Ladybird.Config
                             {
                                 if (parent_p.GetType().Name == "TabPage")
                                 {
-                                    TabPage page_p = (TabPage)parent_p;
-                                    tabControl1.SelectedTab = page_p;
+                                    tabControl1.SelectedTab = (TabPage)parent_p;
                                     break;
                                 }
                             }
@@ -821,8 +818,7 @@ namespace Ladybird.Config
                     // Checked by type name, as in InputCheck.
                     if (ex.Parent.GetType().Name == "TabPage")
                     {
-                        TabPage page_p = (TabPage)ex.Parent;
-                        this.tabControl1.SelectedTab = page_p;
+                        this.tabControl1.SelectedTab = (TabPage)ex.Parent;
                     }
                     else if (ex.Parent.Parent != null)
                     {
@@ -831,8 +827,7 @@ namespace Ladybird.Config
                         {
                             if (parent_p.GetType().Name == "TabPage")
                             {
-                                TabPage page_p = (TabPage)parent_p;
-                                this.tabControl1.SelectedTab = page_p;
+                                this.tabControl1.SelectedTab = (TabPage)parent_p;
                                 break;
                             }
                         }

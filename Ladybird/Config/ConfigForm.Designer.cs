@@ -37,7 +37,7 @@ namespace Ladybird.Config
             this.dataGridViewConfigList = new Ladybird.Config.CustomDataGridView();
             this.labelAssistMsg = new System.Windows.Forms.Label();
             this.groupBoxConfig = new System.Windows.Forms.GroupBox();
-            this.groupBoxTagetSystem = new System.Windows.Forms.GroupBox();
+            this.groupBoxTargetSystem = new System.Windows.Forms.GroupBox();
             this.groupBoxSeikyuumoto = new System.Windows.Forms.GroupBox();
             this.groupBoxSeikyuusaki = new System.Windows.Forms.GroupBox();
             this.ConfigName = new Ladybird.Config.ConfigTextBox();
@@ -186,7 +186,7 @@ namespace Ladybird.Config
             this.tabPageRyousyuu.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewConfigList)).BeginInit();
             this.groupBoxConfig.SuspendLayout();
-            this.groupBoxTagetSystem.SuspendLayout();
+            this.groupBoxTargetSystem.SuspendLayout();
             this.groupBoxSeikyuumoto.SuspendLayout();
             this.groupBoxSeikyuusaki.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewEnvList)).BeginInit();
@@ -317,7 +317,7 @@ namespace Ladybird.Config
             // tabPageCommon
             // 
             this.tabPageCommon.Controls.Add(this.ConfigName);
-            this.tabPageCommon.Controls.Add(this.groupBoxTagetSystem);
+            this.tabPageCommon.Controls.Add(this.groupBoxTargetSystem);
             this.tabPageCommon.Controls.Add(this.groupBoxSeikyuumoto);
             this.tabPageCommon.Controls.Add(this.groupBoxSeikyuusaki);
             this.tabPageCommon.Controls.Add(this.SeikyuNengetu);
@@ -337,18 +337,18 @@ namespace Ladybird.Config
             this.ConfigName.Size = new System.Drawing.Size(600, 24);
             this.ConfigName.TabIndex = 0;
             // 
-            // groupBoxTagetSystem
+            // groupBoxTargetSystem
             // 
-            this.groupBoxTagetSystem.Controls.Add(this.dataGridViewEnvList);
-            this.groupBoxTagetSystem.Controls.Add(this.buttonUp);
-            this.groupBoxTagetSystem.Controls.Add(this.buttonDown);
-            this.groupBoxTagetSystem.Controls.Add(this.SingleSumup);
-            this.groupBoxTagetSystem.Controls.Add(this.zenginEnable);
-            this.groupBoxTagetSystem.Location = new System.Drawing.Point(6, 36);
-            this.groupBoxTagetSystem.Name = "groupBoxTagetSystem";
-            this.groupBoxTagetSystem.Size = new System.Drawing.Size(410, 300);
-            this.groupBoxTagetSystem.TabIndex = 1;
-            this.groupBoxTagetSystem.Text = "対象システム";
+            this.groupBoxTargetSystem.Controls.Add(this.dataGridViewEnvList);
+            this.groupBoxTargetSystem.Controls.Add(this.buttonUp);
+            this.groupBoxTargetSystem.Controls.Add(this.buttonDown);
+            this.groupBoxTargetSystem.Controls.Add(this.SingleSumup);
+            this.groupBoxTargetSystem.Controls.Add(this.zenginEnable);
+            this.groupBoxTargetSystem.Location = new System.Drawing.Point(6, 36);
+            this.groupBoxTargetSystem.Name = "groupBoxTargetSystem";
+            this.groupBoxTargetSystem.Size = new System.Drawing.Size(410, 300);
+            this.groupBoxTargetSystem.TabIndex = 1;
+            this.groupBoxTargetSystem.Text = "対象システム";
             // 
             // dataGridViewEnvList
             // 
@@ -1768,8 +1768,8 @@ namespace Ladybird.Config
             this.tabPageRyousyuu.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewConfigList)).EndInit();
             this.groupBoxConfig.ResumeLayout(false);
-            this.groupBoxTagetSystem.ResumeLayout(false);
-            this.groupBoxTagetSystem.PerformLayout();
+            this.groupBoxTargetSystem.ResumeLayout(false);
+            this.groupBoxTargetSystem.PerformLayout();
             this.groupBoxSeikyuumoto.ResumeLayout(false);
             this.groupBoxSeikyuumoto.PerformLayout();
             this.groupBoxSeikyuusaki.ResumeLayout(false);

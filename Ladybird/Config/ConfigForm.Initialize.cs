@@ -367,43 +367,43 @@ namespace Ladybird.Config
 			hikiotoshi_month.ComboDataSource = hikiotoshiMonth;
 
 			// 引落日
-			CustomComboBox.MyComboBoxItem[] hikiAkeDayWork = new CustomComboBox.MyComboBoxItem[32];
+			CustomComboBox.MyComboBoxItem[] hikiotoshiDay = new CustomComboBox.MyComboBoxItem[32];
 			// Items 0 to 30 hold days 1 to 31 with matching ID and display text. Item 31 gets ID
 			// "32" and shows 末, so the array needs 32 slots. For example, day 15 is index 14 with
 			// ID "15".
 			for (Int32 no = 0; no < 31; no++)
 			{
-				hikiAkeDayWork[no] = new CustomComboBox.MyComboBoxItem();
-				hikiAkeDayWork[no].ID = (no + 1).ToString();
-				hikiAkeDayWork[no].NAME = (no + 1).ToString();
+				hikiotoshiDay[no] = new CustomComboBox.MyComboBoxItem();
+				hikiotoshiDay[no].ID = (no + 1).ToString();
+				hikiotoshiDay[no].NAME = (no + 1).ToString();
 			}
-			hikiAkeDayWork[31] = new CustomComboBox.MyComboBoxItem();
-			hikiAkeDayWork[31].ID = ("32");
-			hikiAkeDayWork[31].NAME = "末";
+			hikiotoshiDay[31] = new CustomComboBox.MyComboBoxItem();
+			hikiotoshiDay[31].ID = "32";
+			hikiotoshiDay[31].NAME = "末";
 			hikiotoshi_day.ComboDisplayName = "NAME";
 			hikiotoshi_day.ComboValueName = "ID";
-			hikiotoshi_day.ComboDataSource = hikiAkeDayWork;
+			hikiotoshi_day.ComboDataSource = hikiotoshiDay;
 
 			// 空の状態を作る
 			hikiotoshi_day.Value = "";
 
 			// 再引落日
 
-			CustomComboBox.MyComboBoxItem[] hikiAkeDay2ndWork = new CustomComboBox.MyComboBoxItem[32];
+			CustomComboBox.MyComboBoxItem[] hikiotoshiDay2nd = new CustomComboBox.MyComboBoxItem[32];
 			// This list has the same layout as the debit-day list: IDs 1 to 31, then ID "32" shown
 			// as 末. It is a separate array, so the two combo boxes do not share one data source.
 			for (Int32 no = 0; no < 31; no++)
 			{
-				hikiAkeDay2ndWork[no] = new CustomComboBox.MyComboBoxItem();
-				hikiAkeDay2ndWork[no].ID = (no + 1).ToString();
-				hikiAkeDay2ndWork[no].NAME = (no + 1).ToString();
+				hikiotoshiDay2nd[no] = new CustomComboBox.MyComboBoxItem();
+				hikiotoshiDay2nd[no].ID = (no + 1).ToString();
+				hikiotoshiDay2nd[no].NAME = (no + 1).ToString();
 			}
-			hikiAkeDay2ndWork[31] = new CustomComboBox.MyComboBoxItem();
-			hikiAkeDay2ndWork[31].ID = ("32");
-			hikiAkeDay2ndWork[31].NAME = "末";
+			hikiotoshiDay2nd[31] = new CustomComboBox.MyComboBoxItem();
+			hikiotoshiDay2nd[31].ID = "32";
+			hikiotoshiDay2nd[31].NAME = "末";
 			hikiotoshi_day_2nd.ComboDisplayName = "NAME";
 			hikiotoshi_day_2nd.ComboValueName = "ID";
-			hikiotoshi_day_2nd.ComboDataSource = hikiAkeDay2ndWork;
+			hikiotoshi_day_2nd.ComboDataSource = hikiotoshiDay2nd;
 
 			// コンフィグ一覧テーブルの設定
 			DataGridView dgvc = dataGridViewConfigList;
@@ -847,9 +847,9 @@ namespace Ladybird.Config
 			Tanitanka_Print.ValueChanged += new EventHandler(onTanitankaPrintChanged);
 
 			// 請求先郵便番号
-			Seikyuu_Adr.ValueChanged += new EventHandler(onSeikyuuAddrValueChenged);
+			Seikyuu_Adr.ValueChanged += new EventHandler(onSeikyuuAddrValueChanged);
 			// 領収証請求先郵便番号
-			Ryousyuu_Seikyuu_Adr.ValueChanged += new EventHandler(onRyousyuuSeikyuuAddrValueChenged);
+			Ryousyuu_Seikyuu_Adr.ValueChanged += new EventHandler(onRyousyuuSeikyuuAddrValueChanged);
 
 			// アシスタンスヘルプの登録
 			initAssistableControl(dataGridViewConfigList, "");

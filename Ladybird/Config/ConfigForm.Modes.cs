@@ -202,7 +202,7 @@ namespace Ladybird.Config
             }
         }
 
-        private void onSeikyuuAddrValueChenged(object sender, System.EventArgs e)
+        private void onSeikyuuAddrValueChanged(object sender, System.EventArgs e)
         {
             // The postmark option only has meaning when the address is printed. When it is not
             // printed, the postmark is cleared to "0" and locked.
@@ -216,9 +216,9 @@ namespace Ladybird.Config
             }
         }
 
-        private void onRyousyuuSeikyuuAddrValueChenged(object sender, System.EventArgs e)
+        private void onRyousyuuSeikyuuAddrValueChanged(object sender, System.EventArgs e)
         {
-            // This is the same rule as onSeikyuuAddrValueChenged, applied to the receipt. The
+            // This is the same rule as onSeikyuuAddrValueChanged, applied to the receipt. The
             // postmark is cleared and locked unless the address is printed.
             if (this.Ryousyuu_Seikyuu_Adr.Value != "1") {
                 this.Ryousyuu_Seikyuu_Postmark.Value = "0";
@@ -526,9 +526,9 @@ namespace Ladybird.Config
             // selectされた行が0か、1の場合のみ有効
             this.buttonCreate.Enabled = true;
             // Edit, Delete and Copy need a selected set. Create is always available.
-            this.buttonEdit.Enabled = (num > 0 ? true : false);
-            this.buttonDelete.Enabled = (num > 0 ? true : false);
-            this.buttonCopy.Enabled = (num > 0 ? true : false);
+            this.buttonEdit.Enabled = num > 0;
+            this.buttonDelete.Enabled = num > 0;
+            this.buttonCopy.Enabled = num > 0;
 
             // selectされた行数が0行なら処理を抜ける
             if (num == 0)
@@ -558,9 +558,8 @@ namespace Ladybird.Config
                 // フローシステム表示セットのdatagridclear
                 dgv.Rows.Clear();
 
-                System.Collections.Generic.List<ConfigData.Env> rows = config.ENV_LIST; // from DB
                 int rowi = 0;
-                foreach (ConfigData.Env row in rows)
+                foreach (ConfigData.Env row in config.ENV_LIST)
                 {
                     dgv.Rows.Add();
                     // Rows are indexed by rowi because the grid was just cleared and each Add
@@ -734,7 +733,7 @@ namespace Ladybird.Config
                 // DIV "1" maps targets "01" to "08" onto controls 1 to 8, and any other DIV maps
                 // them onto controls 9 to 16. A target outside "01" to "08" is ignored, and that
                 // control keeps its previous font.
-                if (fontSizeItem.DIV_ == "1")
+                if (fontSizeItem.DIV_ == FontSizeList.FONT_DIV_TYPE_SEIKYU)
                 {
                     if (fontSizeItem.TARGET_NO_ == "01")
                     {

@@ -31,7 +31,7 @@ namespace Ladybird.Config
         private CustomDataGridView dataGridViewConfigList;
         private Label labelAssistMsg;
         private GroupBox groupBoxConfig;
-        private GroupBox groupBoxTagetSystem;
+        private GroupBox groupBoxTargetSystem;
         private GroupBox groupBoxSeikyuumoto;
         private GroupBox groupBoxSeikyuusaki;
         private ConfigTextBox ConfigName;

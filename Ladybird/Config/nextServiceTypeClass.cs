@@ -334,9 +334,7 @@ namespace Ladybird.Config
 
         public string GetFileName()
         {
-            string result = GetFolderPath() + "servicetype.xml";
-
-            return result;
+            return GetFolderPath() + "servicetype.xml";
         }
 
         /// <summary>
@@ -345,9 +343,7 @@ namespace Ladybird.Config
         /// </summary>
         private string GetFolderPath()
         {
-            string result = Utility.GetAppPath() + @"\";
-
-            return result;
+            return Utility.GetAppPath() + @"\";
         }
 
         /// <summary>
@@ -388,7 +384,7 @@ namespace Ladybird.Config
             }
         }
 
-        private void _deleteToFile()
+        private void _deleteFile()
         {
             File.Delete(GetFileName());
         }
@@ -429,7 +425,7 @@ namespace Ladybird.Config
 
             if (fileExists())
             {
-                _deleteToFile();
+                _deleteFile();
                 result = true;
             }
 
