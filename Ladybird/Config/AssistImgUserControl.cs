@@ -10,21 +10,21 @@ namespace Ladybird.Config
 		/// <summary>
 		/// 現在選択中の位置アシスト
 		/// </summary>
-		private AssistPosition curentAssist_ = null;
+		private AssistPosition currentAssist_ = null;
 
 		/// <summary>
 		/// 編集中の項目の位置アシストを選択表示にする。null で選択を外す。
 		/// </summary>
-		public void SetCurentAssist(AssistPosition assistPosition)
+		public void SetCurrentAssist(AssistPosition assistPosition)
 		{
-			if (curentAssist_ != null)
+			if (currentAssist_ != null)
 			{
-				curentAssist_.SetDesign(false);
+				currentAssist_.SetDesign(false);
 			}
-			curentAssist_ = assistPosition;
-			if (curentAssist_ != null)
+			currentAssist_ = assistPosition;
+			if (currentAssist_ != null)
 			{
-				curentAssist_.SetDesign(true);
+				currentAssist_.SetDesign(true);
 			}
 		}
 	}

@@ -59,24 +59,24 @@ namespace Ladybird.Config
         /// <summary>
         /// カレントの位置アシストを位置アシストユーザコントロールにセットする
         /// </summary>
-        public void SetCurentAssist()
+        public void SetCurrentAssist()
         {
             // The parent is cast to AssistImgUserControl. If the label sits in any other parent,
             // or has none, the exception is swallowed and nothing happens.
             try
             {
-                ((AssistImgUserControl)this.Parent).SetCurentAssist(this);
+                ((AssistImgUserControl)this.Parent).SetCurrentAssist(this);
             }
             catch { }
         }
         /// <summary>
         /// カレントの位置アシストを位置アシストユーザコントロールから外す
         /// </summary>
-        public void CancelCurentAssist()
+        public void CancelCurrentAssist()
         {
             try
             {
-                ((AssistImgUserControl)this.Parent).SetCurentAssist(null);
+                ((AssistImgUserControl)this.Parent).SetCurrentAssist(null);
             }
             catch { }
         }

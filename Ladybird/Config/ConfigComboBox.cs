@@ -8,7 +8,7 @@ namespace Ladybird.Config
 	/// </summary>
 	public class ConfigComboBox : UserControl, IInput
 	{
-		private CheckEventHandler cl;
+		private CheckEventHandler checkEvent_;
 		private System.ComponentModel.IContainer components;
 		private Label label;
 		private CustomComboBox comboBox;
@@ -25,13 +25,13 @@ namespace Ladybird.Config
 			set
 			{
 				this.label.Text = value;
-				string strAssist = value;
+				string title = value;
 				// 最後のコロンより前をコンボのタイトルにする
 				if (value.LastIndexOf(":") >= 0)
 				{
-					strAssist = value.Substring(0, value.LastIndexOf(":"));
+					title = value.Substring(0, value.LastIndexOf(":"));
 				}
-				this.comboBox.Title = strAssist;
+				this.comboBox.Title = title;
 			}
 		}
 
@@ -93,15 +93,15 @@ namespace Ladybird.Config
 
 		event CheckEventHandler IInput.CheckEvent
 		{
-			add { cl += value; }
-			remove { cl -= value; }
+			add { checkEvent_ += value; }
+			remove { checkEvent_ -= value; }
 		}
 
 		void IInput.InvokeCheckEvent()
 		{
-			if (cl != null)
+			if (checkEvent_ != null)
 			{
-				cl();
+				checkEvent_();
 			}
 			comboBox.InvokeCheckEvent();
 		}

@@ -10,7 +10,7 @@ namespace Ladybird.Config
     /// </summary>
     public class ConfigFontTypeControl : UserControl , IInput
     {
-        private CheckEventHandler cl;
+        private CheckEventHandler checkEvent_;
         private System.ComponentModel.IContainer components;
         private CustomComboBox comboBox;
         private Label label;
@@ -120,14 +120,14 @@ namespace Ladybird.Config
             set
             {
                 this.label.Text = value;
-                string strAssist = value;
+                string title = value;
                 // Only the text before the last colon becomes the combo title. For example, "文字:"
                 // gives the title "文字". With no colon, the whole caption is used.
                 if (value.LastIndexOf(":") >= 0)
                 {
-                    strAssist = value.Substring(0, value.LastIndexOf(":"));
+                    title = value.Substring(0, value.LastIndexOf(":"));
                 }
-                this.comboBox.Title = strAssist;
+                this.comboBox.Title = title;
             }
         }
 
@@ -313,11 +313,11 @@ namespace Ladybird.Config
         {
             add
             {
-                cl += value;
+                checkEvent_ += value;
             }
             remove
             {
-                cl -= value;
+                checkEvent_ -= value;
             }
         }
 
@@ -338,9 +338,9 @@ namespace Ladybird.Config
         {
             // Runs the subscribed handlers first, then only the font box's own check. The size
             // box's check is not invoked here.
-            if (cl != null)
+            if (checkEvent_ != null)
             {
-                cl();
+                checkEvent_();
             }
             comboBox.InvokeCheckEvent();
         }

@@ -7,7 +7,7 @@ namespace Ladybird.Config
 	/// </summary>
 	public class ConfigPrint : ConfigRadioButton, IInput
 	{
-		private CheckEventHandler cm;
+		private CheckEventHandler checkEvent_;
 		// 各ラジオの値
 		private string code1_ = "1";
 		private string code2_ = "0";
@@ -19,7 +19,6 @@ namespace Ladybird.Config
 		public ConfigPrint()
 		{
 			InitializeComponent();
-			cm = null;
 		}
 
 		#region デザイナ
@@ -170,15 +169,15 @@ namespace Ladybird.Config
 
 		event CheckEventHandler IInput.CheckEvent
 		{
-			add { cm += value; }
-			remove { cm -= value; }
+			add { checkEvent_ += value; }
+			remove { checkEvent_ -= value; }
 		}
 
 		void IInput.InvokeCheckEvent()
 		{
-			if (cm != null)
+			if (checkEvent_ != null)
 			{
-				cm();
+				checkEvent_();
 			}
 		}
 

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace Ladybird.Config {
   public partial class ConfigPrint4 : ConfigRadioButton, IInput {
-    CheckEventHandler cm;
+    CheckEventHandler checkEvent_;
 
     #region IInput メンバー
 
@@ -60,8 +60,6 @@ namespace Ladybird.Config {
 
     public ConfigPrint4() {
       InitializeComponent();
-      // Starts with no handlers, so InvokeCheckEvent is a no-op until CheckEvent is subscribed.
-      cm = null;
     }
 
     /// <summary>
@@ -142,16 +140,16 @@ namespace Ladybird.Config {
     #region IInput メンバー
 
     event CheckEventHandler IInput.CheckEvent {
-      add { cm += value; }
-      remove { cm -= value; }
+      add { checkEvent_ += value; }
+      remove { checkEvent_ -= value; }
     }
 
     /// <summary>
     /// Does nothing when no handler is attached; handlers run in the order they were added.
     /// </summary>
     void IInput.InvokeCheckEvent() {
-      if (cm != null) {
-        cm();
+      if (checkEvent_ != null) {
+        checkEvent_();
       }
     }
 

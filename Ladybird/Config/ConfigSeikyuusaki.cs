@@ -65,7 +65,6 @@ namespace Ladybird.Config
 			// Windows フォーム デザイナ サポートに必要です。
 			//
 			InitializeComponent();
-			ap = null;
 		}
 
 
@@ -182,16 +181,16 @@ namespace Ladybird.Config
 		/// One delegate backs both the private event and the IInput event, so a handler added
 		/// through either one is raised by InvokeCheckEvent.
 		/// </summary>
-		private CheckEventHandler ap;
+		private CheckEventHandler checkEvent_;
 		private event CheckEventHandler CheckEvent
 		{
 			add
 			{
-				ap += value;
+				checkEvent_ += value;
 			}
 			remove
 			{
-				ap -= value;
+				checkEvent_ -= value;
 			}
 		}
 
@@ -199,11 +198,11 @@ namespace Ladybird.Config
 		{
 			add
 			{
-				ap += value;
+				checkEvent_ += value;
 			}
 			remove
 			{
-				ap -= value;
+				checkEvent_ -= value;
 			}
 		}
 
@@ -212,8 +211,8 @@ namespace Ladybird.Config
 		/// </summary>
 		void IInput.InvokeCheckEvent()
 		{
-			if(ap != null)
-				ap();
+			if(checkEvent_ != null)
+				checkEvent_();
 		}
 
 		#endregion

@@ -8,7 +8,7 @@ namespace Ladybird.Config
 	/// </summary>
 	public class ConfigSeikyuusakiLocale : UserControl, IInput
 	{
-		private CheckEventHandler cl;
+		private CheckEventHandler checkEvent_;
 		private System.ComponentModel.IContainer components;
 		private Label labelX;
 		private NumericUpDown numericUpDownX;
@@ -46,7 +46,7 @@ namespace Ladybird.Config
 			}
 			if (this.assistPosition_ != null)
 			{
-				this.assistPosition_.SetCurentAssist();
+				this.assistPosition_.SetCurrentAssist();
 			}
 		}
 
@@ -59,7 +59,7 @@ namespace Ladybird.Config
 			}
 			if (this.assistPosition_ != null)
 			{
-				this.assistPosition_.CancelCurentAssist();
+				this.assistPosition_.CancelCurrentAssist();
 			}
 		}
 
@@ -98,15 +98,15 @@ namespace Ladybird.Config
 
 		event CheckEventHandler IInput.CheckEvent
 		{
-			add { cl += value; }
-			remove { cl -= value; }
+			add { checkEvent_ += value; }
+			remove { checkEvent_ -= value; }
 		}
 
 		void IInput.InvokeCheckEvent()
 		{
-			if (cl != null)
+			if (checkEvent_ != null)
 			{
-				cl();
+				checkEvent_();
 			}
 		}
 

@@ -8,7 +8,7 @@ namespace Ladybird.Config
 	/// </summary>
 	public class ConfigTextBox : UserControl, IInput
 	{
-		private CheckEventHandler cl;
+		private CheckEventHandler checkEvent_;
 		private System.ComponentModel.IContainer components;
 		private Label label;
 		private CustomTextBox textBox;
@@ -30,13 +30,13 @@ namespace Ladybird.Config
 			set
 			{
 				this.label.Text = value;
-				string strAssist = value;
+				string title = value;
 				// ConfigFontTypeControl と同じく、最後のコロンより前をエラー時の名前にする
 				if (value.LastIndexOf(":") >= 0)
 				{
-					strAssist = value.Substring(0, value.LastIndexOf(":"));
+					title = value.Substring(0, value.LastIndexOf(":"));
 				}
-				this.textBox.Title = strAssist;
+				this.textBox.Title = title;
 			}
 		}
 
@@ -112,16 +112,16 @@ namespace Ladybird.Config
 
 		event CheckEventHandler IInput.CheckEvent
 		{
-			add { cl += value; }
-			remove { cl -= value; }
+			add { checkEvent_ += value; }
+			remove { checkEvent_ -= value; }
 		}
 
 		void IInput.InvokeCheckEvent()
 		{
 			// 登録されたチェックの後、テキストボックス自身のチェック（最大バイト・数字）を行う
-			if (cl != null)
+			if (checkEvent_ != null)
 			{
-				cl();
+				checkEvent_();
 			}
 			textBox.InvokeCheckEvent();
 		}

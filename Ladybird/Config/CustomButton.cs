@@ -65,7 +65,7 @@ namespace Ladybird.Config
             }
             if (this.assistPosition_ != null)
             {
-                this.assistPosition_.SetCurentAssist();
+                this.assistPosition_.SetCurrentAssist();
             }
         }
 
@@ -82,7 +82,7 @@ namespace Ladybird.Config
             }
             if (this.assistPosition_ != null)
             {
-                this.assistPosition_.CancelCurentAssist();
+                this.assistPosition_.CancelCurrentAssist();
             }
         }
         #endregion

@@ -177,7 +177,7 @@ namespace Ladybird.Config
             // アシストラベル位置制御。
             if (assistPosition_ != null)
             {
-                assistPosition_.SetCurentAssist();
+                assistPosition_.SetCurrentAssist();
             }
             defaultBackColor_ = this.BackColor;
             this.BackColor = Color.Yellow;
@@ -197,7 +197,7 @@ namespace Ladybird.Config
             // アシストラベル位置クリア。
             if (assistPosition_ != null)
             {
-                assistPosition_.CancelCurentAssist();
+                assistPosition_.CancelCurrentAssist();
             }
             this.BackColor = defaultBackColor_;
         }

@@ -60,7 +60,7 @@ namespace Ladybird
 			}
 			if (this.assistPosition_ != null)
 			{
-				this.assistPosition_.SetCurentAssist();
+				this.assistPosition_.SetCurrentAssist();
 			}
 			this.BackColor = Color.Yellow;
 		}
@@ -74,7 +74,7 @@ namespace Ladybird
 			}
 			if (this.assistPosition_ != null)
 			{
-				this.assistPosition_.CancelCurentAssist();
+				this.assistPosition_.CancelCurrentAssist();
 			}
 			this.BackColor = this.defaultBackColor_;
 		}

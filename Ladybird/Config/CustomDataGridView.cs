@@ -71,7 +71,7 @@ namespace Ladybird.Config
 			}
 			if (this.assistPosition_ != null)
 			{
-				this.assistPosition_.SetCurentAssist();
+				this.assistPosition_.SetCurrentAssist();
 			}
 		}
 
@@ -85,7 +85,7 @@ namespace Ladybird.Config
 			}
 			if (this.assistPosition_ != null)
 			{
-				this.assistPosition_.CancelCurentAssist();
+				this.assistPosition_.CancelCurrentAssist();
 			}
 		}
 

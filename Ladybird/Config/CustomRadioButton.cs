@@ -57,7 +57,7 @@ namespace Ladybird.Config
 			}
 			if(assistPosition_ != null)
 			{
-				assistPosition_.SetCurentAssist();
+				assistPosition_.SetCurrentAssist();
 			}
 			// Leaving the button restores the colour it had before this highlight.
 			defaultBackColor_ = this.BackColor;
@@ -75,7 +75,7 @@ namespace Ladybird.Config
 			}
 			if(assistPosition_ != null)
 			{
-				assistPosition_.CancelCurentAssist();
+				assistPosition_.CancelCurrentAssist();
 			}
 			this.BackColor = defaultBackColor_;
 		}

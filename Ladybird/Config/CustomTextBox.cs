@@ -26,7 +26,7 @@ namespace Ladybird.Config
 		private Color defaultBackColor_;
 		private int maxByte_ = 0;
 		private bool numInput_ = false;
-		private bool shiftKey_ = false;
+		private bool modifierKey_ = false;
 		private bool TextPadLeft_ = false;
 		private bool TextPadRight_ = false;
 
@@ -90,19 +90,15 @@ namespace Ladybird.Config
 		}
 		public bool isZenkaku(string str)
 		{
-			int iLen = sjisEnc.GetByteCount(str);
-
 			// True only when every character takes two Shift_JIS bytes. An empty string counts as
 			// both full-width and half-width.
-			return (iLen == (str.Length * 2)) ? true : false;
+			return sjisEnc.GetByteCount(str) == str.Length * 2;
 		}
 		public bool isHankaku(string str)
 		{
-			int iLen = sjisEnc.GetByteCount(str);
-
 			// Half-width means one Shift_JIS byte per character, so half-width katakana pass but
 			// full-width characters fail.
-			return (iLen == str.Length) ? true : false;
+			return sjisEnc.GetByteCount(str) == str.Length;
 		}
 		protected override void OnPaint(PaintEventArgs pe)
 		{
@@ -118,7 +114,7 @@ namespace Ladybird.Config
 			}
 			if (this.assistPosition_ != null)
 			{
-				this.assistPosition_.SetCurentAssist();
+				this.assistPosition_.SetCurrentAssist();
 			}
 			// Selecting everything on entry lets typing replace the whole value.
 			this.SelectAll();
@@ -146,7 +142,7 @@ namespace Ladybird.Config
 			}
 			if (this.assistPosition_ != null)
 			{
-				this.assistPosition_.CancelCurentAssist();
+				this.assistPosition_.CancelCurrentAssist();
 			}
 			// 色
 			if (this.ReadOnly)
@@ -191,8 +187,7 @@ namespace Ladybird.Config
 			if (this.maxByte_ > 0)
 			{
 				// 指定バイト数を超えているかどうかを返却
-				return (System.Text.Encoding.GetEncoding
-					("Shift_JIS").GetByteCount(this.Text) > this.maxByte_);
+				return (sjisEnc.GetByteCount(this.Text) > this.maxByte_);
 			}
 			// 制限無し
 			return false;
@@ -318,18 +313,18 @@ namespace Ladybird.Config
 		{
 			if (e.Alt || e.Control || e.Shift)
 			{
-				this.shiftKey_ = true;
+				this.modifierKey_ = true;
 			}
 			else
 			{
-				this.shiftKey_ = false;
+				this.modifierKey_ = false;
 			}
 		}
 		private void NumInputKeyPress(
 			object sender, KeyPressEventArgs e)
 		{
 			// システムキー| |制御キー
-			if (!this.shiftKey_ && e.KeyChar >= 32)
+			if (!this.modifierKey_ && e.KeyChar >= 32)
 			{
 				// 数値ではない
 				if (e.KeyChar < 48 || e.KeyChar > 57)

@@ -23,9 +23,7 @@ namespace Ladybird.Config
 
         static DataAccess()
         {
-            CONNECTION_STRING = "";
-            string fileName = GetFileName();
-            CONNECTION_STRING = string.Format("Data Source = {0};Version=3;Compress=True;New=True", fileName);
+            CONNECTION_STRING = string.Format("Data Source = {0};Version=3;Compress=True;New=True", GetFileName());
         }
 
         /// <summary>
@@ -34,8 +32,6 @@ namespace Ladybird.Config
         /// <returns></returns>
         private static string GetFileName()
         {
-            string fileName = "";
-
             string path = Properties.Settings.Default.Path_ConfigDBFile;
             string appPath = Utility.GetAppPath();
             appPath = appPath + "\\";
@@ -46,9 +42,7 @@ namespace Ladybird.Config
                 appPath = path;
             }
 
-            fileName = appPath;
-
-            return fileName;
+            return appPath;
         }
 
         /// <summary>
@@ -161,7 +155,7 @@ namespace Ladybird.Config
                             config.ZENGIN_ENABLE = "";
                             if (reader.IsDBNull(i) == false)
                             {
-                                config.ZENGIN_ENABLE = reader.GetString(i).ToString();
+                                config.ZENGIN_ENABLE = reader.GetString(i);
                             }
                             i++;
 
@@ -169,7 +163,7 @@ namespace Ladybird.Config
                             config.SEIKYUUNENGETSU_X = "10.5";
                             if (reader.IsDBNull(i) == false)
                             {
-                                config.SEIKYUUNENGETSU_X = reader.GetString(i).ToString();
+                                config.SEIKYUUNENGETSU_X = reader.GetString(i);
                             }
                             i++;
 
@@ -177,7 +171,7 @@ namespace Ladybird.Config
                             config.SEIKYUUNENGETSU_Y = "45.8";
                             if (reader.IsDBNull(i) == false)
                             {
-                                config.SEIKYUUNENGETSU_Y = reader.GetString(i).ToString();
+                                config.SEIKYUUNENGETSU_Y = reader.GetString(i);
                             }
                             i++;
                         }
@@ -2071,7 +2065,7 @@ namespace Ladybird.Config
                 //追加した環境情報に値を入れる
                 if (find_env == 1)
                 {
-                    UpdateEnvEnableV2380(conn);
+                    UpdateEnvHyojijunV2380(conn);
                 }
 
                 // テーブルを作成した場合は、サービスタイトルを挿入し
@@ -2193,7 +2187,7 @@ namespace Ladybird.Config
         /// 環境情報の表示順項目に値を入れる
         /// </summary>
         /// <returns></returns>
-        private static void  UpdateEnvEnableV2380(SQLiteConnection conn)
+        private static void  UpdateEnvHyojijunV2380(SQLiteConnection conn)
         {
             using (SQLiteCommand cmd = conn.CreateCommand())
             {
