@@ -87,7 +87,7 @@ namespace Ladybird.Tests
             string sikibetu = "", rireki = "";
             foreach (string service in new[] { "16", "66", "22", "25", "52" })
             {
-                sikibetu += string.Format("insert into sikibetu_mst values ('01', '127.0.0.1,14330', 'TANPOPODB1', '{0}', 'J{0}');", service);
+                sikibetu += string.Format("insert into sikibetu_mst values ('01', '{1}', 'TANPOPODB1', '{0}', 'J{0}');", service, SqlServerFixture.Server);
                 rireki += string.Format("insert into chiikikubun_rireki values ('J{0}', '20000101', '20991231', '01');", service);
             }
             SqlServerFixture.Exec("FLOWERS_CONTROLDB", sikibetu);
